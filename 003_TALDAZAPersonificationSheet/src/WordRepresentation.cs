@@ -1,0 +1,66 @@
+using System;
+using Scrooge.Data;
+
+namespace TALDAZA.PersonificationSheet
+{
+	//класс отвечающий за "печать прописью" какойлибо величины
+	public class WordRepresentation
+	{
+		/// <summary>
+		/// Counts that cannot be parsed are spelled as zero, in the feminine form.
+		/// </summary>
+		public static string RepresentCount( string val ) //для числа (получателей)
+		{
+			int res=0;
+			try
+			{
+				res = System.Convert.ToInt32(val);
+			}
+			catch
+			{
+			}
+			string s = Speller.SpellingDecimal(res,SpellerLang.Ukrainian,SpellerSex.Femine);
+			return s;
+		}
+
+
+		/// <summary>
+		/// Splits at the first '.' or ',' into hryvnias and kopecks. For example, "12.05" gives 12
+		/// and 5, so kopecks are written without the leading zero.
+		/// </summary>
+		public static string RepresentSum(string val)//для денех
+		{
+			string s1="0",s2="0",s3;
+			try
+			{
+				System.Convert.ToDecimal(val);
+			}
+			catch
+			{
+			}
+			int i = -1;
+			if (val.IndexOf(".")!= -1 ||
+				val.LastIndexOf(",")!= -1)
+			{
+				i = val.IndexOfAny(new char[]{'.',','});
+				s1 = val.Substring(0,i);
+				s2 = val.Substring(i+1,val.Length-i-1);
+			}
+			else
+				s1 = val;
+			decimal d1 = new decimal();
+			decimal d2 = new decimal();
+			try
+			{
+				// If either part fails to convert, the parts that could not be converted stay 0.
+				d1 = System.Convert.ToDecimal(s1);
+				d2 = System.Convert.ToDecimal(s2);
+			}
+			catch
+			{	}
+
+			s3="("+Speller.SpellingDecimal(d1,SpellerLang.Ukrainian,SpellerSex.Male)+") грн."+"  ,"+d2+" коп.";
+			return s3;
+		}
+	}
+}
