@@ -147,7 +147,13 @@ namespace InvestorModel
     {
       get 
       {
-               decimal result=0;
+        // An Income that is missing or cannot be parsed reads as 0.
+        decimal result=0;
+        try
+        {
+          result = DataFormatter.Currency( GetStringValue("Income"));
+        }
+        catch {}
         return result;
       }
     }

@@ -93,10 +93,10 @@ namespace InvestorModel
         XmlSchemaCollection schemas = new XmlSchemaCollection();
         schemas.Add(null, new XmlTextReader(thisAssembly.GetManifestResourceStream("InvestorModel.ContractsModel.Contracts.xsd")));
         tr = new XmlTextReader(fileName);
-        // With no resolver set, no external DTDs or entities are fetched while the file is read.
-        tr.XmlResolver = null;
+        // DTDs are refused, so no external DTDs or entities are fetched while the file is read. A
+        // null resolver would make Mono skip the schema check.
+        tr.DtdProcessing = DtdProcessing.Prohibit;
         XmlValidatingReader reader = new XmlValidatingReader(tr);
-        reader.XmlResolver = null;
         reader.ValidationType = ValidationType.Schema;
         reader.Schemas.Add(schemas);
         doc.Load(reader);

@@ -82,8 +82,6 @@ namespace TALDAZA.PersonificationSheet
 			writer.WriteStartElement("WordRepresentation");
 			writer.WriteElementString("PageCount",this.pageCount);
 			writer.WriteElementString("DocDate",this.date);
-			// Overall is never set by RepresentInWords, so it is written empty unless a caller
-			// assigns it.
 			writer.WriteElementString("Overall",this.Overall);
 			writer.WriteElementString("OverallWord",this.OverallWord);
 			writer.WriteEndElement();

@@ -118,7 +118,7 @@ namespace TALDAZA.PersonificationSheet
 						return Convert.ToString(sum + TotalSum);//отдаем сумму вместе с суммой представителя
 				}
 				/// <summary>
-				/// Only DocDate and OverallWord get filled here. If spelling the total fails, both
+				/// Fills DocDate, Overall and OverallWord. If spelling the total fails, both
 				/// Overall and OverallWord are cleared.
 				/// </summary>
 				public void RepresentInWords()
@@ -130,6 +130,7 @@ namespace TALDAZA.PersonificationSheet
 						try
 						{
 								countStr = Overall();
+								this.generalRepresentation.Overall = countStr;
 								this.generalRepresentation.OverallWord = WordRepresentation.RepresentSum(countStr);
 						}   
 

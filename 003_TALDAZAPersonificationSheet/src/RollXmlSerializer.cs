@@ -58,7 +58,7 @@ namespace TALDAZA.PersonificationSheet
 		/// <summary>
 		/// Rebuilds the saved file as Control, Representative, Payment, then one Investor element.
 		/// That single element takes the Name, Id, ContractId and Contribution of the first
-		/// investor only, plus the first Recipient of every investor.
+		/// investor only, plus every Recipient of every investor.
 		/// </summary>
 		private void Parse(string file)
 		{
@@ -109,12 +109,10 @@ namespace TALDAZA.PersonificationSheet
 			if (node != null)
 				investorNode.AppendChild(node);
 			XmlNodeList investorlist = doc.SelectNodes("./PersonificationSheet/Investor");
-			// Only the first Recipient of each investor is moved. Any further recipients are
-			// dropped when the file is rewritten.
+			// Every Recipient of each investor is moved into the merged element.
 			foreach ( XmlNode investor in doc.SelectNodes("./PersonificationSheet/Investor"))
 			{
-				node = investor.SelectSingleNode("./Recipient");
-				if (node != null)
+				while ((node = investor.SelectSingleNode("./Recipient")) != null)
 					investorNode.AppendChild(node);
 			}
 			// The count is taken before RemoveAll, because the removal leaves the query result

@@ -19,14 +19,14 @@ namespace TALDAZA.PersonificationSheet
 			catch
 			{
 			}
-			string s = Speller.SpellingDecimal(res,SpellerLang.Ukrainian,SpellerSex.Femine);
+			string s = Speller.SpellingDecimal(res,SpellerLang.Ukrainian,SpellerSex.Female);
 			return s;
 		}
 
 
 		/// <summary>
 		/// Splits at the first '.' or ',' into hryvnias and kopecks. For example, "12.05" gives 12
-		/// and 5, so kopecks are written without the leading zero.
+		/// and 5, and "150.5" gives 150 and 50; kopecks are written without the leading zero.
 		/// </summary>
 		public static string RepresentSum(string val)//для денех
 		{
@@ -44,7 +44,7 @@ namespace TALDAZA.PersonificationSheet
 			{
 				i = val.IndexOfAny(new char[]{'.',','});
 				s1 = val.Substring(0,i);
-				s2 = val.Substring(i+1,val.Length-i-1);
+				s2 = val.Substring(i+1,val.Length-i-1).PadRight(2,'0');
 			}
 			else
 				s1 = val;

@@ -57,7 +57,7 @@ namespace Scrooge.Data
 										,"восемьсот"
 										,"девятьсот"},
 						 new string[] {
-										"одинадцать"
+										"одиннадцать"
 										,"двенадцать"
 										,"тринадцать"
 										,"четырнадцать"
@@ -91,7 +91,7 @@ namespace Scrooge.Data
 			= new string[][] {
                          new string[] {"", "а", "i", "i", "i", "", "", "", "", ""},
 						 new string[] {"iв", "", "и", "и", "и", "iв", "iв", "iв", "iв", "iв"},
-						 new string[] {"iв", "", "а", "а", "а", "iв", "iв", "iв", "iв", "iв"}};
+						 new string[] {"iв", "", "и", "и", "и", "iв", "iв", "iв", "iв", "iв"}};
 		static string[][] NumbersUA 
 			= new string[][] {
                          new string[] {
@@ -109,7 +109,7 @@ namespace Scrooge.Data
 										,"двадцять"
 										,"тридцять"
 										,"сорок"
-										,"пят`десят"
+										,"п`ятдесят"
 										,"шiстдесят"
 										,"сiмдесят"
 										,"вiсiмдесят"
@@ -199,7 +199,7 @@ namespace Scrooge.Data
 			int currentTriad = 0;
 
 			// The first triad uses the requested gender; later triads get theirs from sexTable.
-			int celWordMod = (sex == SpellerSex.Masculine) ? 0 : 1;
+			int celWordMod = (sex == SpellerSex.Male) ? 0 : 1;
 			while(value != 0)
 			{
 				// Распределим по разрядам и сформируем число в строку
