@@ -115,7 +115,7 @@ namespace ExcelUtility
                 }
             }
 
-            // Stays -1 if the marker is absent, making start 1 below.
+            // Stays -1 if the marker is absent; such a sheet then keeps all its rows.
             int start = -1;
 
             // Находим начало данных
@@ -134,7 +134,7 @@ namespace ExcelUtility
 
             // Data begins two rows below the marker, leaving one header row; marker at row 12
             // gives start 14.
-            start += 2;
+            start = (start == -1) ? numRows + 1 : start + 2;
 
             // Заполнение таблицы
             for (int r1 = 1; r1 <= numRows; r1++)
@@ -303,7 +303,13 @@ namespace ExcelUtility
             // The report is left open and visible; releasing the reference does not close it.
             report.Visible = true;
 
-            Marshal.ReleaseComObject(report);
+            try
+            {
+                Marshal.ReleaseComObject(report);
+            }
+            catch
+            {
+            }
             report = null;
         }
     }
