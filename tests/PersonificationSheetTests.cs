@@ -41,7 +41,7 @@ namespace Tests
 			roll.payment.AgentElements = "Банк";
 			for (int i = 1; i <= 2; i++)
 			{
-				Investor inv = new Investor();
+				TALDAZA.PersonificationSheet.Investor inv = new TALDAZA.PersonificationSheet.Investor();
 				inv.Name = "Інвестор " + i;
 				inv.Id = "I" + i;
 				inv.ContractId = "IC" + i;

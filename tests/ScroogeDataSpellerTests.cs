@@ -16,6 +16,8 @@ namespace Tests
 			Assert.Equal("Два миллиарда пятьдесят одна тысяча один",
 				Speller.SpellingDecimal(2000051001.75m, SpellerLang.Russian, SpellerSex.Male));
 			Assert.Equal("Одна", Speller.SpellingInt64(1, SpellerLang.Russian, SpellerSex.Female));
+			Assert.Equal("Один миллион", Speller.SpellingInt64(1000000, SpellerLang.Russian, SpellerSex.Female));
+			Assert.Equal("Двi тисячi", Speller.SpellingInt64(2000, SpellerLang.Ukrainian, SpellerSex.Male));
 			Assert.Equal("Два мiльярди п`ятдесят тисяч одинадцять",
 				Speller.SpellingInt64(2000050011, SpellerLang.Ukrainian, SpellerSex.Male));
 			Assert.Equal("Три мiльйони двi", Speller.SpellingInt64(3000002, SpellerLang.Ukrainian, SpellerSex.Female));

@@ -268,6 +268,8 @@ namespace Scrooge.Data
 				}
 			}
 
+			valSpelling = valSpelling.TrimEnd();
+
 			// Capitalizes the first letter; strings of two letters or fewer keep their case.
 			if(valSpelling.Length > 2)
 				valSpelling = Char.ToUpper(valSpelling[0]) + valSpelling.Substring(1);
