@@ -436,6 +436,8 @@ namespace Investor
 		/// </summary>
 		private void MenuItemHandler(object sender, System.EventArgs e)
 		{			
+			// Under Mono a maximized MDI child hands the merged copy of the item, not the item itself.
+			sender = OriginalItem(mainMenu1.MenuItems, (MenuItem)sender) ?? sender;
 			if (sender==this.menuItemNew)
                 this.New();
             else if (sender==this.menuItemOpen)
@@ -476,6 +478,19 @@ namespace Investor
 				// stay together.
 				this.statusBar1.Visible=this.menuItemStatusbar.Checked = !this.statusBar1.Visible;
 			}
+		}
+
+		private static MenuItem OriginalItem(Menu.MenuItemCollection items, MenuItem item)
+		{
+			foreach (MenuItem candidate in items)
+			{
+				if (candidate.Text == item.Text && candidate.MenuItems.Count == 0)
+					return candidate;
+				MenuItem found = OriginalItem(candidate.MenuItems, item);
+				if (found != null)
+					return found;
+			}
+			return null;
 		}
 
 		/// <summary>
@@ -858,7 +873,7 @@ namespace Investor
             }
             catch (Exception ex)
             {
-                throw new Exception("Ошибка создания директорий.", ex);
+                throw new Exception("Ошибка загрузки директорий", ex);
             }
             // If the crypto databases fail to load, crypt mode is switched off for this session.
             // The crypto menu items then show the "not enabled" message instead of using lib.
