@@ -24,7 +24,7 @@ namespace Tests
 			main = new MainForm();
 		}
 
-		static MDIDoc NewDoc(Roll roll)
+		internal static MDIDoc NewDoc(Roll roll)
 		{
 			MDIDoc doc = new MDIDoc(main);
 			doc.Create(main, roll);
@@ -55,17 +55,22 @@ namespace Tests
 		public void EditsInTheWindowReachTheSheetAndASavedSheetOpensBackWhole()
 		{
 			MDIDoc doc = NewDoc(PersonificationSheetTests.NewRoll());
-			MDIView view = (MDIView)doc.viewList[0];
-			doc.RollDoc.representative.recipients[0].Contribution = "99.5";
-			view.UpdateDoc();
+			MDIView window = (MDIView)doc.viewList[0];
+			PayRollView view = InvestorFormsTests.Field<PayRollView>(window, "view");
+			view.WitnessName = "Новий свідок";
+			view.PayNumber = "43";
+			view.ContractNumber = "N-8";
+			view.Recipients[0].Contribution = "99.5";
+			window.UpdateDoc();
 			doc.SaveDocument("");
 			string file = Path.Combine(AppOptions.CompletedPSFolder, doc.GetFileName());
 			Assert.True(File.Exists(file));
 
 			Roll back = Reopen(file).RollDoc;
-			Assert.Equal("Свідок", back.representative.WitnessName);
-			Assert.Equal("42", back.payment.DocNumber);
-			Assert.Equal("N-7", back.ContractNumber);
+			Assert.Equal("Новий свідок", back.representative.WitnessName);
+			Assert.Equal("Директор", back.representative.WitnessRank);
+			Assert.Equal("43", back.payment.DocNumber);
+			Assert.Equal("N-8", back.ContractNumber);
 			Assert.Equal("99.5", back.representative.recipients[0].Contribution);
 			Assert.Equal(4, back.investors.RecepientCollection().Count);
 			Assert.Equal(doc.RollDoc.Overall(), back.Overall());

@@ -26,7 +26,7 @@ namespace Tests
 			foreach (string folder in new[] { "Rcp", "Crt", "VegaDb", "Завершенные ведомости", "Незавершенные ведомости" })
 				Assert.True(Directory.Exists(Path.Combine(dir, folder)), folder);
 			Assert.True(File.Exists(Path.Combine(dir, "Contracts.xml")));
-			Assert.Equal(0, new ContractsStorage(AppOptions.ContractsStorage).Count);
+			Assert.Equal("1.0", new ContractsStorage(AppOptions.ContractsStorage).Version);
 		}
 
 		[Fact]

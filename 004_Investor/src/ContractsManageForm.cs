@@ -192,17 +192,20 @@ namespace Investor
 			dlg.DefaultExt = ".xml";
 			dlg.CheckFileExists = true;
 			dlg.CheckPathExists = true;
-			if(dlg.ShowDialog() != DialogResult.OK)
-				return;
+			if(dlg.ShowDialog() == DialogResult.OK)
+				AddContracts(dlg.FileName);
+		}
 
+		private void AddContracts(string file)
+		{
 			ContractsStorage source;
 			try
 			{
-				source = new ContractsStorage(dlg.FileName);
+				source = new ContractsStorage(file);
 			}
 			catch(Exception ex)
 			{
-				MainForm.ShowError("Файл " + dlg.FileName + " не является файлом контрактов.\r\n" + ex.Message);
+				MainForm.ShowError("Файл " + file + " не является файлом контрактов.\r\n" + ex.Message);
 				return;
 			}
 
@@ -235,8 +238,6 @@ namespace Investor
 				return;
 			}
 			string id = contractsListView.SelectedItems[0].Text;
-			if(!MainForm.ShowWarning("Удалить контракт " + id + " ?"))
-				return;
 			try
 			{
 				storage.RemoveContract(id);
