@@ -132,6 +132,7 @@ namespace Tests
 				MDIDoc doc = NewDoc(PersonificationSheetTests.NewRoll());
 				doc.SaveDocument("0001");
 				string file = Path.Combine(AppOptions.CompletedPSFolder, doc.GetFileName());
+				Assert.Throws<NokkWraperException>(() => doc.SaveDocument("0002"));
 				XmlDocument sign = new XmlDocument();
 				sign.LoadXml(doc.GetSignFromFile(file));
 				Assert.Equal("Іваненко Іван", sign.SelectSingleNode("/SignInfo/Name").InnerText);

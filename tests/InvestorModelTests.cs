@@ -123,6 +123,9 @@ namespace Tests
 			ds.Tables[1].Columns.Add("extra");
 			e = Assert.Throws<ExcelDataConverterException>(() => new ExcelDataConverter("1.0", ds).CreateRoll());
 			Assert.Contains("Інвестор 2", e.Message);
+			ds.Tables.Remove("Main");
+			e = Assert.Throws<ExcelDataConverterException>(() => new ExcelDataConverter("1.0", ds).CreateRoll());
+			Assert.Equal("Не найден главный лист.", e.Message);
 		}
 
 		[Fact]

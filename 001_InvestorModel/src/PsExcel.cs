@@ -227,6 +227,9 @@ namespace InvestorModel
 			try
 			{				
 				representativeData = _excelData.Tables["Main"];
+				// The collection gives null for a missing sheet instead of throwing.
+				if (representativeData == null)
+					throw new ExcelDataConverterException("Не найден главный лист.");
 			}
 			catch
 			{

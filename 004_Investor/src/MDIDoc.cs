@@ -96,6 +96,9 @@ namespace Investor
 		{
 			folder = IsRollCompleted() ? AppOptions.CompletedPSFolder : AppOptions.IncompletedPSFolder;
 			string file = folder + "\\" + GetFileName();
+			// A key that can't sign under userId refuses here, before the saved file is touched.
+			if (AppOptions.IsCryptMode)
+				MainForm.lib.SignString("", userId);
 			new RollXmlSerializer(file).Save(RollDoc);
 			if (AppOptions.IsCryptMode)
 				File.WriteAllText(file, MainForm.lib.SignString(File.ReadAllText(file, Encoding.UTF8), userId), Encoding.UTF8);

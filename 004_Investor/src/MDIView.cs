@@ -241,6 +241,8 @@ namespace Investor
       // Detaching from the document and the MDI parent happens only when the close goes ahead; a
       // failed save or Cancel keeps the window open.
       myDoc.viewList.Remove(this);
+      // Hidden first: Mono recreates a shown child that leaves its MDI parent and fails.
+      Hide();
       MdiParent = null;
       myDoc.isDirty = false;
      }
@@ -254,12 +256,14 @@ namespace Investor
     else if(result == DialogResult.No)
     {
      myDoc.viewList.Remove(this);
+     Hide();
      MdiParent = null;
     }
    }
    else
    {
     myDoc.viewList.Remove(this);
+    Hide();
     MdiParent = null;
    }
   }

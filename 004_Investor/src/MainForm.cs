@@ -585,14 +585,25 @@ namespace Investor
             frm.ShowDialog();
     
         }
+		private bool exiting;
 		private void Exit()
 		{
+			// Under Mono Application.Exit raises Closing again, which would call Exit again.
+			if (exiting)
+				return;
+			exiting = true;
             // Child windows are closed first so each can run its own closing logic before the
             // application exits.
             foreach (Form frm in this.MdiChildren)
             {
                 frm.Close();
             }
+			// A sheet whose closing was cancelled keeps the program open.
+			if (this.MdiChildren.Length > 0)
+			{
+				exiting = false;
+				return;
+			}
 			Application.Exit();
 		}
 		public void CloseView()
@@ -743,6 +754,8 @@ namespace Investor
                     excelReader.Shutdown();
                     Roll roll = dataConverter.CreateRoll();
                     MDIDoc doc = new MDIDoc(parentWindow);
+                    if (this.ActiveMdiChild == null)
+                        this.EnableItems();
                     doc.Create(parentWindow, roll);
                     // The counter counts documents created in this session. Opening a file does
                     // not increment it.
@@ -859,6 +872,7 @@ namespace Investor
 			AppOptions.Height = this.Size.Height ;
 			AppOptions.SaveToRegistry();
 			Exit();
+			e.Cancel = this.MdiChildren.Length > 0;
         }
 
         private void MainForm_Load(object sender, EventArgs e)

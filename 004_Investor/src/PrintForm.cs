@@ -203,6 +203,9 @@ namespace Investor
 		/// </summary>
 		private void Document_PrintPage(object sender, PrintPageEventArgs e)
 		{
+			// Mono's print surface draws text in 1/72 inch where the page is laid out in 1/100 inch.
+			if(Type.GetType("Mono.Runtime") != null)
+				e.Graphics.ScaleTransform(0.72f, 0.72f);
 			RectangleF area = e.MarginBounds;
 			float y = area.Top;
 			StringFormat format = new StringFormat(StringFormat.GenericTypographic);
