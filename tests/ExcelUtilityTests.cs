@@ -13,11 +13,12 @@ namespace Tests
 	public class ExcelUtilityTests
 	{
 		// Investor rows of the Main sheet: Name, Id, ContractId, Contribution, RecipientName,
-		// RecipientAccountId, RecipientContribution. Account 26002 stands in two contracts.
+		// RecipientAccountId, RecipientContribution. Account 26002 stands in two contracts, once
+		// typed as a number.
 		static readonly object[][] Investors =
 		{
 			new object[] { "Кузнецов К.К.", "2233445566", "К-201", 300.0, "Кузнецова А.К.", "26002", 150.0 },
-			new object[] { "Смирнов В.В.", "3344556677", "К-202", 200.0, "Кузнецова А.К.", "26002", 50.0 },
+			new object[] { "Смирнов В.В.", "3344556677", "К-202", 200.0, "Кузнецова А.К.", 26002.0, 50.0 },
 			new object[] { "Орлов О.О.", "4455667788", "К-203", 100.0, "Волкова В.В.", "26003", 100.0 },
 			new object[] { "Без получателя", "5566778899", "К-204", 80.0 },
 		};

@@ -220,9 +220,8 @@ namespace ExcelUtility
 
             for (int r1 = start; r1 <= numRows; r1++)
             {
-                // Column 6 is cast to string, so a numeric value here throws an
-                // InvalidCastException.
-                recipientName = (string)items[r1, 6];
+                // Column 6 is read as text, so an account typed as a number groups as well.
+                recipientName = items[r1, 6] == null ? null : Convert.ToString(items[r1, 6]);
 
                 if (recipientName != null)
                 {
