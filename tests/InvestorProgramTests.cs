@@ -63,5 +63,24 @@ namespace Tests
 				Assert.Equal(4, main.Controls.OfType<ToolBar>().Single().Buttons.Count);
 			}
 		}
+
+		[Fact]
+		public void NewWithABrokenContractsFileLeavesTheSheetItemsOff()
+		{
+			string contracts = File.ReadAllText(AppOptions.ContractsStorage);
+			using (MainForm main = new MainForm())
+			using (Timer closer = new Timer { Interval = 300 })
+			{
+				main.Show();
+				// Closes the error box that New shows.
+				closer.Tick += (sender, e) => { foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != main).ToList()) form.Close(); };
+				closer.Start();
+				File.WriteAllText(AppOptions.ContractsStorage, "<broken");
+				try { InvestorFormsTests.Call(main, "New"); }
+				finally { File.WriteAllText(AppOptions.ContractsStorage, contracts); }
+				Assert.False(InvestorFormsTests.Field<MenuItem>(main, "menuItemSave").Visible);
+				Assert.False(InvestorFormsTests.Field<ToolBarButton>(main, "saveButton").Enabled);
+			}
+		}
 	}
 }

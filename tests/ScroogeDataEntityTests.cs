@@ -220,6 +220,17 @@ namespace Tests
 			row.Type = typeof(TPercent);
 			Assert.Equal(0.00035m, ((TPercent)row.Value).Value);
 
+			// An account code and a long info fit the fields that share their columns, so later
+			// field changes still reach the row.
+			row.Kind = ConnotationList.KindValues.cfAccount;
+			((TAccountCode)row.Value).Value = "26001123456789";
+			Assert.Equal(TAccountCode.WriteAccount("26001123456789"), row["Code"]);
+			row.Info.Value = new string('i', 100);
+			row.Amount.Value = 7;
+			Assert.Equal(7m, row["Amount"]);
+			row.Code.SetNull();
+			Assert.True(row.IsNull("Code"));
+
 			row.IsValue = true;
 			Assert.Equal(1, row["IsValue"]);
 			row.ParamCode = "small#X";

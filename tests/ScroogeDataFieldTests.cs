@@ -71,9 +71,14 @@ namespace Tests
 		public void StringFieldsTrimAndKeepTheirLengths()
 		{
 			Assert.Equal("ab", new TString("ab  ").Value);
-			Assert.Equal(new string('x', 500), new TNote(new string('x', 500)).Value);
-			TString[] fields = { new TCode(), new TName(), new TInfo(), new TTag(), new TSysName(), new TString(3) };
-			int[] lengths = { 32, 80, 240, 4, 128, 3 };
+			// Code, name, info, tag and note fields take TString's default: no length limit.
+			foreach (TString unlimited in new TString[] { new TCode(), new TName(), new TInfo(), new TTag(), new TNote() })
+			{
+				unlimited.Value = new string('x', 500);
+				Assert.Equal(500, unlimited.Value.Length);
+			}
+			TString[] fields = { new TSysName(), new TString(3) };
+			int[] lengths = { 128, 3 };
 			for (int i = 0; i < fields.Length; i++)
 			{
 				fields[i].Value = new string('x', lengths[i]) + " ";

@@ -645,7 +645,10 @@ namespace Investor
                             string xml = doc.GetSignFromFile(dlg.FileName);
                             SignInfo frmSign = new SignInfo(xml);
                             if (frmSign.ShowDialog() == DialogResult.Cancel)
+                            {
+                                RefreshUI();
                                 return;
+                            }
                         }
                         doc.OpenDocument(dlg.FileName, this);
                     }
@@ -795,6 +798,7 @@ namespace Investor
             catch 
             {
                 ShowError("ContractFile error");
+                RefreshUI();
                 return;
             }
             ContractChooseForm chooseForm = new ContractChooseForm(storage);
@@ -814,6 +818,7 @@ namespace Investor
                 catch
                 {
                     ShowError("Не могу создать ведомость персонификации");
+                    RefreshUI();
                     return;
                 }
                 MDIDoc doc = new MDIDoc(parentWindow);

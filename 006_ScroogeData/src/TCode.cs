@@ -4,7 +4,8 @@ using System.Runtime.Serialization;
 namespace Scrooge.Data
 {
 	/// <summary>
-	/// Represents the SQL code field: a string of up to 32 characters (mask "C32").
+	/// Represents the SQL code field. Its mask "C32" is kept in RefferParamDS; the field takes the
+	/// default length of TString (no limit), so every value of a shared column fits it.
 	/// </summary>
 	[Serializable]
 	public class TCode : TString
@@ -12,12 +13,12 @@ namespace Scrooge.Data
 		#region Constructor
 
 		public TCode() :
-			base(32)
+			base()
 		{
 		}
 
 		public TCode(string value) :
-			base(32, value)
+			base(value)
 		{
 		}
 

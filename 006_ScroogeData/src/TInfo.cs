@@ -4,7 +4,8 @@ using System.Runtime.Serialization;
 namespace Scrooge.Data
 {
 	/// <summary>
-	/// Represents the SQL info field: a string of up to 240 characters (mask "C240").
+	/// Represents the SQL info field. Its mask "C240" is kept in RefferParamDS; the field takes the
+	/// default length of TString (no limit), so every value of a shared column fits it.
 	/// </summary>
 	[Serializable]
 	public class TInfo : TString
@@ -12,12 +13,12 @@ namespace Scrooge.Data
 		#region Constructor
 
 		public TInfo() :
-			base(240)
+			base()
 		{
 		}
 
 		public TInfo(string value) :
-			base(240, value)
+			base(value)
 		{
 		}
 

@@ -4,7 +4,8 @@ using System.Runtime.Serialization;
 namespace Scrooge.Data
 {
 	/// <summary>
-	/// Represents the SQL name field: a string of up to 80 characters (mask "C80").
+	/// Represents the SQL name field. Its mask "C80" is kept in RefferParamDS; the field takes the
+	/// default length of TString (no limit), so every value of a shared column fits it.
 	/// </summary>
 	[Serializable]
 	public class TName : TString
@@ -12,12 +13,12 @@ namespace Scrooge.Data
 		#region Constructor
 
 		public TName() :
-			base(80)
+			base()
 		{
 		}
 
 		public TName(string value) :
-			base(80, value)
+			base(value)
 		{
 		}
 

@@ -4,7 +4,8 @@ using System.Runtime.Serialization;
 namespace Scrooge.Data
 {
 	/// <summary>
-	/// Represents the SQL tag field: a string of up to 4 characters (mask "C4").
+	/// Represents the SQL tag field. Its mask "C4" is kept in RefferParamDS; the field takes the
+	/// default length of TString (no limit), so every value of a shared column fits it.
 	/// </summary>
 	[Serializable]
 	public class TTag : TString
@@ -12,12 +13,12 @@ namespace Scrooge.Data
 		#region Constructor
 
 		public TTag() :
-			base(4)
+			base()
 		{
 		}
 
 		public TTag(string value) :
-			base(4, value)
+			base(value)
 		{
 		}
 
