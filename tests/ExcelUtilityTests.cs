@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using ExcelUtility;
 using InvestorModel;
 using NPOI.HSSF.UserModel;
@@ -130,6 +131,13 @@ namespace Tests
 
 			// The data set is in the layout the converter reads: 3 investors on Main, 1 sheet.
 			Assert.Equal(4, new ExcelDataConverter("1.0", set).CreateRoll().investors.Count);
+
+			// A Main sheet narrower than six columns is read, for the converter to refuse it.
+			reader = Open(Workbook(Sheet("Main", Main(13).ConvertAll(row => row == null || row.Length < 4 ? row : row.Take(4).ToArray()))));
+			set = reader.GetDataSet();
+			reader.Shutdown();
+			Assert.Equal(4, set.Tables["Main"].Columns.Count);
+			Assert.Contains("количество колонок", Assert.Throws<ExcelDataConverterException>(() => new ExcelDataConverter("1.0", set).CreateRoll()).Message);
 		}
 
 		[Fact]

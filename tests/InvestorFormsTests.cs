@@ -67,6 +67,26 @@ namespace Tests
 		}
 
 		[Fact]
+		public void CertificateListRefusesOkWithoutACertificateButClosesOnCancel()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			File.WriteAllText(Path.Combine(dir, "a.crt"), "UserId: 0001\nName: Іваненко Іван\nCrtNum: 17\nSecret: s\n");
+			MainForm.lib = new NokkWraper.NokkStringLib(dir);
+			using (CrtListForm form = new CrtListForm(false))
+			{
+				form.Show();
+				Field<ListBox>(form, "crtListBox").SelectedIndex = -1;
+				form.DialogResult = DialogResult.OK;
+				form.Close();
+				Assert.True(form.Visible);
+				form.DialogResult = DialogResult.Cancel;
+				form.Close();
+				Assert.False(form.Visible);
+			}
+		}
+
+		[Fact]
 		public void PrintFormShowsTheSheetWithItsSumInWords()
 		{
 			string xml = InvestorJobsTests.NewDoc(PersonificationSheetTests.NewRoll()).GetPrintVer();

@@ -66,6 +66,8 @@ namespace Tests
 			ContractsStorage storage = new ContractsStorage(WriteTemp(TwoContracts));
 			Roll roll = new ContractDataConverter(storage["C-1"], storage.Version).CreateRoll();
 			Assert.Equal("300.50", roll.representative.Contribution);
+			// A culture that groups with points still reads the point as the decimal separator.
+			Assert.Equal(300.5m, PersonificationSheetTests.InCulture("de-DE", () => storage["C-1"].Income));
 			Assert.Equal("ТОВ Вкладник", roll.representative.Name);
 			Assert.Equal("C-1", roll.representative.ContractId);
 			Assert.Equal("1", roll.ContractType);

@@ -80,6 +80,8 @@ namespace Tests
 				finally { File.WriteAllText(AppOptions.ContractsStorage, contracts); }
 				Assert.False(InvestorFormsTests.Field<MenuItem>(main, "menuItemSave").Visible);
 				Assert.False(InvestorFormsTests.Field<ToolBarButton>(main, "saveButton").Enabled);
+				// Print with no sheet window does nothing.
+				InvestorFormsTests.Call(main, "Print");
 			}
 		}
 	}

@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Xml;
 using TALDAZA.PersonificationSheet;
 using Xunit;
@@ -65,6 +67,8 @@ namespace Tests
 
 			Assert.Equal(decimal.Parse(total), decimal.Parse(back.Overall()));
 			Assert.Equal(4, back.investors.RecepientCollection().Count);
+			Assert.Equal(new[] { "Інвестор 1", "Інвестор 2" }, new[] { back.investors[0].Name, back.investors[1].Name });
+			Assert.Equal("Отримувач 2b", back.investors[1].recipients[1].Name);
 			Assert.Equal("Свідок", back.representative.WitnessName);
 			Assert.Equal("Директор", back.representative.WitnessRank);
 			Assert.Equal("N-7", back.ContractNumber);
@@ -102,6 +106,25 @@ namespace Tests
 		public void OpeningARollThatIsNotASheetFails()
 		{
 			Assert.Throws<PSException>(() => new Roll(new StringReader("<Other/>")));
+			// A sheet off its schema is refused too, though its reader could skip the extra.
+			string sheet = new RollXmlSerializer("x.xml").SaveToString(NewRoll());
+			new Roll(new StringReader(sheet));
+			Assert.Throws<PSException>(() => new Roll(new StringReader(sheet.Replace("<Control>", "<Control Extra=\"1\">"))));
+		}
+
+		internal static T InCulture<T>(string name, Func<T> run)
+		{
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo(name);
+			try { return run(); }
+			finally { Thread.CurrentThread.CurrentCulture = culture; }
+		}
+
+		[Fact]
+		public void AmountsReadAPointOrACommaAsTheDecimalSeparatorInAnyCulture()
+		{
+			Assert.Equal(12.5m, InCulture("en-US", () => DataFormatter.Currency("12,50")));
+			Assert.Equal(12.5m, InCulture("de-DE", () => DataFormatter.Currency("12.50")));
 		}
 	}
 }

@@ -231,6 +231,14 @@ namespace Tests
 			row.Code.SetNull();
 			Assert.True(row.IsNull("Code"));
 
+			// A row that comes with its ids keeps them, and its id fields read them.
+			ConnotationSetDataset.ConnotationSetItem loaded = (ConnotationSetDataset.ConnotationSetItem)ds.ConnotationSet.NewRow();
+			loaded["ValueId"] = 5;
+			loaded["OwnerId"] = 6;
+			ds.ConnotationSet.Rows.Add(loaded);
+			Assert.Equal(5, loaded["ValueId"]);
+			Assert.Equal(6, loaded.OwnerId.Value);
+
 			row.IsValue = true;
 			Assert.Equal(1, row["IsValue"]);
 			row.ParamCode = "small#X";

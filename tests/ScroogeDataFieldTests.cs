@@ -47,6 +47,8 @@ namespace Tests
 			Assert.Equal(0.000001m, share.Value);
 
 			Assert.Equal(1.5m, new TMoney(1.5m).SqlValue);
+			// String fields bind as nvarchar, so Cyrillic text reaches the server whole.
+			Assert.Equal(System.Data.DbType.String, new TName("Київ").DbType);
 			Assert.Equal(day, new TDateTime(day).SqlValue);
 
 			// The untyped SqlValue converts what a data row holds to the field's own type.

@@ -193,9 +193,9 @@ namespace InvestorModel
 
     public ContractInvestor Investor
     {
-      // A new wrapper is created on every call. When the Investor element is missing, its
-      // properties read as "".
-      get { return new ContractInvestor( node["Investor"] ); }
+      // A new wrapper is created on every call. When the Investor element or the contract's XML
+      // is missing, its properties read as "".
+      get { return new ContractInvestor( node == null ? null : node["Investor"] ); }
     }
 
 

@@ -24,6 +24,8 @@ namespace InvestorModel
 
     private static System.Globalization.NumberFormatInfo pointNFI = GetNumberFormatInfo( "." );
     private static System.Globalization.NumberFormatInfo comaNFI = GetNumberFormatInfo( "," );
+    // Group separators are refused, so a point or a comma is only ever read as a decimal separator.
+    private static System.Globalization.NumberStyles noGroups = System.Globalization.NumberStyles.Number & ~System.Globalization.NumberStyles.AllowThousands;
 
     public static string Date( System.DateTime dt )
     {
@@ -50,21 +52,21 @@ namespace InvestorModel
 
     public static decimal Currency( string c )
     {
-      // The current culture is tried first, then a point separator, then a comma. If the comma
-      // parse also fails, its exception reaches the caller.
+      // The current culture is tried first, then a point separator, then a comma, none of them
+      // with group separators. If the comma parse also fails, its exception reaches the caller.
       try
       {
-        return decimal.Parse( c );
+        return decimal.Parse( c, noGroups );
       }
       catch
       {
         try
         {
-          return decimal.Parse( c, pointNFI );
+          return decimal.Parse( c, noGroups, pointNFI );
         }
         catch
         {
-          return decimal.Parse( c, comaNFI );
+          return decimal.Parse( c, noGroups, comaNFI );
         }
       }
     }
@@ -91,7 +93,8 @@ namespace InvestorModel
       {
         System.Reflection.Assembly thisAssembly = System.Reflection.Assembly.GetExecutingAssembly();
         XmlSchemaCollection schemas = new XmlSchemaCollection();
-        schemas.Add(null, new XmlTextReader(thisAssembly.GetManifestResourceStream("InvestorModel.ContractsModel.Contracts.xsd")));
+        using (XmlTextReader xsd = new XmlTextReader(thisAssembly.GetManifestResourceStream("InvestorModel.ContractsModel.Contracts.xsd")))
+          schemas.Add(null, xsd);
         tr = new XmlTextReader(fileName);
         // DTDs are refused, so no external DTDs or entities are fetched while the file is read. A
         // null resolver would make Mono skip the schema check.

@@ -255,8 +255,8 @@ namespace InvestorModel
 					{
 						throw new ExcelDataConverterException("В листе  "+dt.TableName+" количество колонок не соотвецтвует требованиям.");
 					}
-					// Sheets with 3 rows or fewer cannot hold an investor row and are ignored.
-					if(dt.Rows.Count>3)
+					// Sheets with 2 rows or fewer cannot hold an investor row and are ignored.
+					if(dt.Rows.Count>2)
 					{
 					investorsData.Add(dt);
 					}

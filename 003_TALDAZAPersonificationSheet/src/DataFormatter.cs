@@ -34,24 +34,24 @@ namespace TALDAZA.PersonificationSheet
 		}
 
 	/// <summary>
-	/// Tries the current culture first, then '.' as the separator, then ','. Only the exception
-	/// from the last attempt reaches the caller.
+	/// Tries the current culture first, then '.' as the separator, then ','; none of them takes
+	/// group separators. Only the exception from the last attempt reaches the caller.
 	/// </summary>
 	public static decimal Currency(string c)
 		{
 			try
 			{
-				return decimal.Parse(c);
+				return decimal.Parse(c, noGroups);
 			}
 			catch
 			{
 				try
 				{
-					return decimal.Parse(c, pointNFI);
+					return decimal.Parse(c, noGroups, pointNFI);
 				}
 				catch
 				{
-					return  decimal.Parse(c, comaNFI);
+					return  decimal.Parse(c, noGroups, comaNFI);
 				}
 			}
 		}
@@ -62,6 +62,7 @@ namespace TALDAZA.PersonificationSheet
 	/// </summary>
 	private static NumberFormatInfo pointNFI = GetNumberFormatInfo(".");
 	private static NumberFormatInfo comaNFI = GetNumberFormatInfo(",");
+	private static NumberStyles noGroups = NumberStyles.Number & ~NumberStyles.AllowThousands;
 
 	/// <summary>
 	/// Clears the group separator and currency symbol, so the "C" format gives a bare number. For

@@ -45,8 +45,10 @@ namespace TALDAZA.PersonificationSheet
 								xsc.Add( null , new XmlTextReader( asm.GetManifestResourceStream("TALDAZA.PersonificationSheet.PersonificationSheet.xsd")));
 						
 								XmlTextReader tr = new XmlTextReader(str);
-								tr.XmlResolver = null;
-								// Ignoring whitespace lets tr.Name checks land directly on the
+								// DTDs are refused, so no external DTDs or entities are fetched. A
+								// null resolver would make Mono skip the schema check.
+								tr.DtdProcessing = DtdProcessing.Prohibit;
+								// Ignoring whitespace lets the Name checks land directly on the
 								// next element.
 								tr.WhitespaceHandling = WhitespaceHandling.None;
 				
@@ -54,26 +56,28 @@ namespace TALDAZA.PersonificationSheet
 								reader.ValidationType = ValidationType.Schema;
 								reader.Schemas.Add(xsc);
 				
-								tr.MoveToContent();
-								version = tr.GetAttribute("Version");
+								// Everything is read through the validating reader, so a file
+								// that does not match the schema throws.
+								reader.MoveToContent();
+								version = reader.GetAttribute("Version");
 
-								tr.ReadStartElement("PersonificationSheet");
+								reader.ReadStartElement("PersonificationSheet");
 
 								//запись контрольной информации
-								ReadControlData(tr);
+								ReadControlData(reader);
 
 								//представитель+свидетель
-								representative.ReadXml(tr);
+								representative.ReadXml(reader);
 								// Payment is optional and is read only when it is the next
 								// element.
-								if(tr.Name=="Payment")
+								if(reader.Name=="Payment")
 								{
 										pay = new Payment();
-										pay.ReadXml(tr);
+										pay.ReadXml(reader);
 								}
 								//Инвесторы+получатели
-								investors.ReadXml(tr);
-								tr.ReadEndElement();
+								investors.ReadXml(reader);
+								reader.ReadEndElement();
 						}
 						catch (Exception e)
 						{
@@ -105,7 +109,7 @@ namespace TALDAZA.PersonificationSheet
 										}
 										catch
 										{
-												sum = 0;
+												sum += 0;
 										}
 								}
 						}

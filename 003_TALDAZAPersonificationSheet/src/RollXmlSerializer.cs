@@ -56,9 +56,8 @@ namespace TALDAZA.PersonificationSheet
 		}
 
 		/// <summary>
-		/// Rebuilds the saved file as Control, Representative, Payment, then one Investor element.
-		/// That single element takes the Name, Id, ContractId and Contribution of the first
-		/// investor only, plus every Recipient of every investor.
+		/// Rebuilds the saved file as Control, Representative, Payment, every Investor element with
+		/// its recipients, then the word block of a printed copy.
 		/// </summary>
 		private void Parse(string file)
 		{
@@ -94,39 +93,20 @@ namespace TALDAZA.PersonificationSheet
 				psNode.AppendChild(node);
 
 
-			//Investor noda
-			XmlNode investorNode = doc.CreateNode(XmlNodeType.Element, "Investor", "");
-			node = doc.SelectSingleNode("./PersonificationSheet/Investor/Name");
-			if (node != null)
-				investorNode.AppendChild(node);
-			node = doc.SelectSingleNode("./PersonificationSheet/Investor/Id");
-			if (node != null)
-				investorNode.AppendChild(node);
-			node = doc.SelectSingleNode("./PersonificationSheet/Investor/ContractId");
-			if (node != null)
-				investorNode.AppendChild(node);
-			node = doc.SelectSingleNode("./PersonificationSheet/Investor/Contribution");
-			if (node != null)
-				investorNode.AppendChild(node);
+			//Investor nodi, each kept whole
 			XmlNodeList investorlist = doc.SelectNodes("./PersonificationSheet/Investor");
-			// Every Recipient of each investor is moved into the merged element.
-			foreach ( XmlNode investor in doc.SelectNodes("./PersonificationSheet/Investor"))
-			{
-				while ((node = investor.SelectSingleNode("./Recipient")) != null)
-					investorNode.AppendChild(node);
-			}
-			// The count is taken before RemoveAll, because the removal leaves the query result
-			// empty.
-			int count = investorlist.Count;
+			// Count reads the whole list before the first investor is moved out of the document.
+			for (int i = 0; i < investorlist.Count; i++)
+				psNode.AppendChild(investorlist[i]);
+			//WordRepresentation noda of a printed copy
+			node = doc.SelectSingleNode("./PersonificationSheet/WordRepresentation");
+			if (node != null)
+				psNode.AppendChild(node);
 
 
 			//записуємо у файл!
 			doc.RemoveAll();//очищуємо файл!
 			doc.AppendChild( doc.CreateXmlDeclaration("1.0" ,"utf-8","yes"));
-			// The merged Investor element is written only when the file had at least one investor,
-			// so a sheet with no investors gets no empty Investor element.
-			if(count > 0)
-				psNode.AppendChild(investorNode);
 			doc.AppendChild(psNode);
 
 			doc.Save(file);

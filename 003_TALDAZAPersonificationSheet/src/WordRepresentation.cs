@@ -50,10 +50,15 @@ namespace TALDAZA.PersonificationSheet
 				s1 = val;
 			decimal d1 = new decimal();
 			decimal d2 = new decimal();
+			// If either part fails to convert, the parts that could not be converted stay 0.
 			try
 			{
-				// If either part fails to convert, the parts that could not be converted stay 0.
 				d1 = System.Convert.ToDecimal(s1);
+			}
+			catch
+			{	}
+			try
+			{
 				d2 = System.Convert.ToDecimal(s2);
 			}
 			catch

@@ -91,6 +91,7 @@ namespace Investor
 			height=(int)key.GetValue("Height",480);
 			x=(int)key.GetValue("X",10);
 			y=(int)key.GetValue("Y",10);
+			key.Close();
 
 			// Находим пути расположения важных директорий для входящих и исходящих ведомостей, квитанций, сертификатов
 			// и каталога хранения важной информации
@@ -125,7 +126,8 @@ namespace Investor
 				// "Investor.Contracts.xml". An existing file is never overwritten.
 				Assembly curAssembly = Assembly.GetExecutingAssembly( );
 				XmlDocument tXmlDoc = new XmlDocument( );
-				tXmlDoc.Load( curAssembly.GetManifestResourceStream(  "Investor.Contracts.xml"  ) );
+				using( Stream contracts = curAssembly.GetManifestResourceStream(  "Investor.Contracts.xml"  ) )
+					tXmlDoc.Load( contracts );
 				tXmlDoc.Save( ContractsStorage );
 			}
 		}
@@ -156,6 +158,10 @@ namespace Investor
 			catch
 			{
 				return false;
+			}
+			finally
+			{
+				key.Close();
 			}
 		}
 

@@ -226,9 +226,9 @@ namespace Investor
 		private void CrtListForm_Closing( object sender, System.ComponentModel.CancelEventArgs e )
 		{
 			// Если не выбран сертификат - форму закрывать нельзя !			
-			if(crtListBox.SelectedIndex==-1)
+			if(crtListBox.SelectedIndex==-1 && this.DialogResult==DialogResult.OK)
 			{
-				// Applies to every way of closing, OK and Cancel alike, while no item is selected.
+				// Applies to OK only; Cancel and the close box still close the form.
 				e.Cancel=true;
 			}
 		}

@@ -232,6 +232,7 @@ namespace Investor
 
 			// Blocks the caller until the user closes the box.
 			tMessageBoxForm.ShowDialog();
+			tMessageBoxForm.Dispose();
 		}
 
 		/// <summary>

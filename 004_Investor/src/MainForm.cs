@@ -575,6 +575,8 @@ namespace Investor
                 doc=view.GetDocument();
                 view.UpdateDoc();
             }
+            if (doc==null)
+                return;
             string xmlPrint = doc.GetPrintVer();
             PrintForm form = new PrintForm(xmlPrint);
             form.ShowDialog();

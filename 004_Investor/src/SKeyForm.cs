@@ -259,9 +259,10 @@ namespace Investor
      MainForm.ShowError(ex.Message);
      return;
     }
-    // A successful unload clears the path label but leaves the user id label as it was.
+    // A successful unload clears the path and user id labels.
     statusLabel.Text = "Ключ незагружен.";
     skLabel.Text = "";
+    labelUserId.Text = "";
     MainForm.ShowInfo("Ключ успешно выгружен.");
    }
   }

@@ -139,8 +139,9 @@ namespace ExcelUtility
             // Заполнение таблицы
             for (int r1 = 1; r1 <= numRows; r1++)
             {
-                // без номера контракта пропускаем строки
-                if (start > r1 || items[r1, 6] != null)
+                // без номера контракта пропускаем строки; a sheet of fewer than six columns has no
+                // contract column, so its rows past the marker are skipped too
+                if (start > r1 || (items.GetUpperBound(1) >= 6 && items[r1, 6] != null))
                 {
                     int cols = items.GetUpperBound(1);
 
@@ -289,8 +290,16 @@ namespace ExcelUtility
                     outRow++;
 
                     // Each group fills rows below its header; three contracts at outRow 2 use rows
-                    // 2 to 4.
-                    reportSheet.get_Range(reportSheet.Cells[outRow, 1], reportSheet.Cells[outRow + group.Count - 1, 7]).FormulaArray = group.ToArray();
+                    // 2 to 4. The range takes a two-dimensional block, a row of it for each contract.
+                    object[,] block = new object[group.Count, 7];
+                    for (int i = 0; i < group.Count; i++)
+                    {
+                        for (int c = 0; c < 7; c++)
+                        {
+                            block[i, c] = ((object[])group[i])[c];
+                        }
+                    }
+                    reportSheet.get_Range(reportSheet.Cells[outRow, 1], reportSheet.Cells[outRow + group.Count - 1, 7]).FormulaArray = block;
 
                     // Adds one blank row after each group before the next header.
                     outRow += group.Count + 1;

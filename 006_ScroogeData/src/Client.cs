@@ -322,7 +322,7 @@ namespace Scrooge.Data
             string newmmo = GetStateKey(StateCode);
             bool res = false;
 
-            res = (newmmo.Trim() == StateCode.Trim());
+            res = (newmmo.Trim() == (StateCode ?? "").Trim());
 
             //если не верный код то корректировка. это иногда с бухпро проходит
             StateCode = newmmo.Trim();

@@ -472,7 +472,8 @@ namespace Scrooge.Data
 							
 			/// <summary>
 			/// Copies every shared value column into all fields that map to it, so each typed view
-			/// reflects the current cell. The id columns go the other way, from field to row.
+			/// reflects the current cell, and the id columns into their fields, so a loaded row keeps
+			/// its ids.
 			/// </summary>
 			private void SynchroRowValue()
 			{
@@ -494,12 +495,12 @@ namespace Scrooge.Data
 				SynchroRowValue(tbl.CodeColumn.ColumnName, (TFieldBase)codeValue);
 				SynchroRowValue(tbl.CodeColumn.ColumnName, (TFieldBase)tagValue);
 				SynchroRowValue(tbl.AmountColumn.ColumnName, (TFieldBase)percentValue);
-				SetRowValue(tbl.ValueIdColumn.ColumnName, valueId);
-				SetRowValue(tbl.OwnerIdColumn.ColumnName, ownerId);
-				SetRowValue(tbl.SignNBUColumn.ColumnName, signNBU);
-				SetRowValue(tbl.StampColumn.ColumnName, stamp);
-				SetRowValue(tbl.GroupNoColumn.ColumnName, groupNo);
-				SetRowValue(tbl.ListNoColumn.ColumnName, listNo);
+				SynchroRowValue(tbl.ValueIdColumn.ColumnName, valueId);
+				SynchroRowValue(tbl.OwnerIdColumn.ColumnName, ownerId);
+				SynchroRowValue(tbl.SignNBUColumn.ColumnName, signNBU);
+				SynchroRowValue(tbl.StampColumn.ColumnName, stamp);
+				SynchroRowValue(tbl.GroupNoColumn.ColumnName, groupNo);
+				SynchroRowValue(tbl.ListNoColumn.ColumnName, listNo);
 
                 nSkipValChg--;
 			}

@@ -186,9 +186,8 @@ namespace Scrooge.Data
         static private String SpellingInt64(long value, SpellerSex sex, ref string[] triadeDelim, 
 			ref string[][] triadeTails, ref string[][] numbers, ref string[][] sexTails, ref int[] sexTable)
 		{
-			// The limit is checked before Math.Abs, so only large positive values are caught here;
-			// long.MinValue would throw in Math.Abs.
-			if(value > 999999999999)
+			// The limit is checked before Math.Abs on both signs, so long.MinValue never reaches it.
+			if(value > 999999999999 || value < -999999999999)
 				return("Слишком большое число");
 			else if(value == 0)
 				return("Ноль");

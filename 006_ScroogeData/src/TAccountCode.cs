@@ -185,8 +185,8 @@ namespace Scrooge.Data
       //Проверка с вычислением ключа
       char accKey;
       AccCodeCheckResult result = GetAccKey(bankCode, accountCode, out accKey);
-      // On OK the code has at least five characters, so index 4 is in range.
-      if ((result == AccCodeCheckResult.OK) && (accountCode[4] != accKey)) result = AccCodeCheckResult.InvKey;//Ключ всегда в 5-м символе
+      // On OK the trimmed code has at least five characters, so index 4 is in range.
+      if ((result == AccCodeCheckResult.OK) && (accountCode.Trim()[4] != accKey)) result = AccCodeCheckResult.InvKey;//Ключ всегда в 5-м символе
       return result;
     }
 

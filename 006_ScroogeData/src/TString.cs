@@ -48,7 +48,7 @@ namespace Scrooge.Data
 		/// </summary>
 		public override DbType DbType
 		{
-			get { return DbType.AnsiString; }
+			get { return DbType.String; }
 		}
 
 		#region Constructor

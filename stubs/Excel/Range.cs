@@ -64,22 +64,27 @@ namespace Microsoft.Office.Interop.Excel
 		}
 
 		/// <summary>
-		/// Writes values from the top left cell: a flat array fills one row, an array of arrays fills
-		/// one row with each of its arrays.
+		/// Writes values from the top left cell: a flat array fills one row, a two-dimensional array
+		/// fills a row for each of its rows.
 		/// </summary>
 		public object FormulaArray
 		{
 			set
 			{
-				object[] items = (object[])value;
-				object[][] rows = items.Length > 0 && items[0] is object[]
-					? Array.ConvertAll(items, item => (object[])item)
-					: new object[][] { items };
-				for (int row = 0; row < rows.Length; row++)
+				Array items = (Array)value;
+				if (items.Rank == 1)
 				{
-					for (int column = 0; column < rows[row].Length; column++)
+					for (int column = 0; column < items.Length; column++)
 					{
-						_sheet.SetCell(Top + row, Left + column, rows[row][column]);
+						_sheet.SetCell(Top, Left + column, items.GetValue(column));
+					}
+					return;
+				}
+				for (int row = 0; row < items.GetLength(0); row++)
+				{
+					for (int column = 0; column < items.GetLength(1); column++)
+					{
+						_sheet.SetCell(Top + row, Left + column, items.GetValue(row, column));
 					}
 				}
 			}

@@ -29,12 +29,12 @@ namespace Scrooge.Data.Encoding
 		{
 			if ( rsrToWinTable == null || !rsrToWinTable.IsValue 
 				|| rsrToWinTable.SqlValue.Length != 256 )
-				throw new ArgumentException("rsrToWinTable", "Аргумент не может быть пустым.");
+				throw new ArgumentException("Аргумент не может быть пустым.", "rsrToWinTable");
 
       if (WINTable == null)
 				WINTable = rsrToWinTable.SqlValue;
       else if (!WINTable.Equals(rsrToWinTable.SqlValue))
-        throw new ArgumentException("rsrToWinTable", "Передали таблицу кодироваки отличную от уже имующейся. Таким образом возникнут проблемы с подписью!");
+        throw new ArgumentException("Передали таблицу кодироваки отличную от уже имующейся. Таким образом возникнут проблемы с подписью!", "rsrToWinTable");
 		}
 
 		public override int GetCharCount(byte[] bytes, int index, int count)

@@ -32,12 +32,12 @@ namespace Scrooge.Data.Encoding
 		{   
 			if ( winToRsrTable == null || !winToRsrTable.IsValue 
               || winToRsrTable.SqlValue.Length != 256 )
-				throw new ArgumentException("winToRsrTable", "Аргумент не может быть пустым.");
+				throw new ArgumentException("Аргумент не может быть пустым.", "winToRsrTable");
 
       if (RSRTable == null)
         RSRTable = winToRsrTable.SqlValue;
       else if (!RSRTable.Equals(winToRsrTable.SqlValue))
-      throw new ArgumentException("winToRsrTable", "Передали таблицу кодироваки отличную от уже имующейся. Таким образом возникнут проблемы с подписью!");
+      throw new ArgumentException("Передали таблицу кодироваки отличную от уже имующейся. Таким образом возникнут проблемы с подписью!", "winToRsrTable");
     }
 
 		public override int GetByteCount(char[] chars, int index, int count, bool flush)

@@ -24,7 +24,7 @@ namespace Scrooge.Data.Encoding
 		{   
 			if ( rsrToWinTable == null || !rsrToWinTable.IsValue 
 				|| rsrToWinTable.SqlValue.Length != 256 )
-				throw new ArgumentException("rsrToWinTable", "Аргумент не может быть пустым.");
+				throw new ArgumentException("Аргумент не может быть пустым.", "rsrToWinTable");
 
 			this.rsrToWinTable = rsrToWinTable;
       this.winToRsrTable = winToRsrTable; 
