@@ -47,8 +47,6 @@ namespace InvestorModel
       try
       {
         roll.PensionFundId = contract.PensionFundId;
-        System.Xml.Xsl.XslTransform xslt = 
-          new System.Xml.Xsl.XslTransform();
         roll.representative.SheetCreationDate= DateTime.Now.ToString("dd-MM-yyyy");
         roll.representative.Name =contract.Investor.Name;
         roll.representative.Id =contract.Investor.Id;
