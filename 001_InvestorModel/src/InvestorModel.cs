@@ -128,8 +128,7 @@ namespace InvestorModel
         XmlNode xn = doc.GetElementsByTagName("Contract")[i];
         if (xn == null)
           throw new IndexOutOfRangeException();
-        MyContract result = new MyContract(xn);
-        return result;
+        return new MyContract(xn);
       }
     }
 

@@ -61,8 +61,7 @@ namespace InvestorModel
 		{
 			try
 			{
-				double d=Convert.ToDouble(val);
-				return GetDateFromNumber(d);
+				return GetDateFromNumber(Convert.ToDouble(val));
 			}
 			catch   
 			{
@@ -93,14 +92,10 @@ namespace InvestorModel
 			roll.representative.Name = representativeData.Rows[5].ItemArray.GetValue(0).ToString();
 			roll.representative.Id = representativeData.Rows[5].ItemArray.GetValue(1).ToString();
 			roll.representative.ContractId = representativeData.Rows[5].ItemArray.GetValue(2).ToString();
-			string c= ToCurrency(representativeData.Rows[5].ItemArray.GetValue(3).ToString());
-			roll.representative.Contribution=c;
-			string d=  ToDate(representativeData.Rows[5].ItemArray.GetValue(4).ToString());
-			roll.representative.PeriodStartDate = d;
-			d=  ToDate(representativeData.Rows[5].ItemArray.GetValue(5).ToString());
-			roll.representative.PeriodFinishDate = d;
-			d=  ToDate(representativeData.Rows[8].ItemArray.GetValue(1).ToString());
-			roll.payment.DocDate = d;
+			roll.representative.Contribution=ToCurrency(representativeData.Rows[5].ItemArray.GetValue(3).ToString());
+			roll.representative.PeriodStartDate = ToDate(representativeData.Rows[5].ItemArray.GetValue(4).ToString());
+			roll.representative.PeriodFinishDate = ToDate(representativeData.Rows[5].ItemArray.GetValue(5).ToString());
+			roll.payment.DocDate = ToDate(representativeData.Rows[8].ItemArray.GetValue(1).ToString());
 			roll.representative.SheetCreationDate = DataFormatter.Date( DateTime.Now );
 			roll.representative.WitnessName = representativeData.Rows[5].ItemArray.GetValue(6).ToString();
 			roll.representative.WitnessPhone = representativeData.Rows[5].ItemArray.GetValue(7).ToString();
@@ -189,7 +184,6 @@ namespace InvestorModel
 		{
 			int nn=1;
 			Investor investor;
-			string i_contr;
 			
 			foreach(DataTable dt in investorsData)
 			{
@@ -197,8 +191,7 @@ namespace InvestorModel
 				investor.Name= dt.Rows[2].ItemArray.GetValue(0).ToString();
 				investor.Id = dt.Rows[2].ItemArray.GetValue(1).ToString();
 				investor.ContractId=dt.Rows[2].ItemArray.GetValue(2).ToString();
-				i_contr = ToCurrency(dt.Rows[2].ItemArray.GetValue(3).ToString());
-				investor.Contribution=i_contr;
+				investor.Contribution=ToCurrency(dt.Rows[2].ItemArray.GetValue(3).ToString());
 				nn=1;
 				for(int i=1;i<dt.Rows.Count-4;i++)
 				{
