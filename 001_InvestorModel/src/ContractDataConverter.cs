@@ -18,12 +18,12 @@ namespace InvestorModel
           
       
       
-      System.Xml.XPath.XPathDocument doc2 = 
+      System.Xml.XPath.XPathDocument doc = 
         new System.Xml.XPath.XPathDocument( new System.IO.StringReader(p_XmlString) );
       System.IO.StringWriter sw = new System.IO.StringWriter();
       System.Xml.XmlTextWriter xtw = new System.Xml.XmlTextWriter( sw );
       xtw.Formatting = System.Xml.Formatting.Indented;
-      xslt.Transform( doc2, null, xtw, null );
+      xslt.Transform( doc, null, xtw, null );
       return sw.ToString();
 
     }

@@ -46,9 +46,9 @@ namespace InvestorModel
 		{
 			try
 			{
-				decimal i= DataFormatter.Currency(c);
+				decimal amount= DataFormatter.Currency(c);
 				// The decimal separator is forced to a point whatever the current culture is.
-				return i.ToString().Replace(",",".");
+				return amount.ToString().Replace(",",".");
 			} 
 			catch
 			{
@@ -129,13 +129,13 @@ namespace InvestorModel
 				recipients.Number=Convert.ToString(nn);
 				recipients.Name=representativeData.Rows[10+i].ItemArray.GetValue(0).ToString();
 				recipients.AccountId=representativeData.Rows[10+i].ItemArray.GetValue(1).ToString();
-				string reccc = representativeData.Rows[10+i].ItemArray.GetValue(2).ToString();
+				string contribution = representativeData.Rows[10+i].ItemArray.GetValue(2).ToString();
 
 				// A row is skipped only when its name, account and amount are all blank or spaces.
 				// nn numbers only the rows that are kept.
-				if((recipients.Name.Replace(" ","")!="")||(recipients.AccountId.Replace(" ","")!="")||(reccc.Replace(" ","")!=""))
+				if((recipients.Name.Replace(" ","")!="")||(recipients.AccountId.Replace(" ","")!="")||(contribution.Replace(" ","")!=""))
 				{
-					recipients.Contribution=ToCurrency(reccc);
+					recipients.Contribution=ToCurrency(contribution);
 					roll.representative.recipients.Add(recipients);
 					nn++;
 				}
@@ -156,10 +156,10 @@ namespace InvestorModel
 				recipients.Number=Convert.ToString(nn);
 				recipients.Name=representativeData.Rows[i_s+i+1].ItemArray.GetValue(4).ToString();
 				recipients.AccountId=representativeData.Rows[i_s+i+1].ItemArray.GetValue(5).ToString();
-				string reccc =  representativeData.Rows[i_s+i+1].ItemArray.GetValue(6).ToString();
-				if((recipients.Name.Replace(" ","")!="")||(recipients.AccountId.Replace(" ","")!="")||(reccc.Replace(" ","")!=""))
+				string contribution =  representativeData.Rows[i_s+i+1].ItemArray.GetValue(6).ToString();
+				if((recipients.Name.Replace(" ","")!="")||(recipients.AccountId.Replace(" ","")!="")||(contribution.Replace(" ","")!=""))
 				{
-					recipients.Contribution= ToCurrency(reccc);
+					recipients.Contribution= ToCurrency(contribution);
 					investor.recipients.Add(recipients);
 					nn++;
 					
@@ -199,10 +199,10 @@ namespace InvestorModel
 					recipients.Number= Convert.ToString(nn);
 					recipients.Name=dt.Rows[4+i].ItemArray.GetValue(0).ToString();
 					recipients.AccountId=dt.Rows[4+i].ItemArray.GetValue(1).ToString();
-					string reccc = dt.Rows[4+i].ItemArray.GetValue(2).ToString();
-					if((recipients.Name.Replace(" ","")!="")||(recipients.AccountId.Replace(" ","")!="")||(reccc.Replace(" ","")!=""))
+					string contribution = dt.Rows[4+i].ItemArray.GetValue(2).ToString();
+					if((recipients.Name.Replace(" ","")!="")||(recipients.AccountId.Replace(" ","")!="")||(contribution.Replace(" ","")!=""))
 					{
-						recipients.Contribution=ToCurrency(reccc);
+						recipients.Contribution=ToCurrency(contribution);
 						investor.recipients.Add(recipients);
 						nn++;
 					}
