@@ -10,11 +10,11 @@ namespace InvestorModel
 		private System.Web.Mail.MailMessage message;
 		private System.Web.Mail.MailAttachment mailAttach;
 				
-		public PsMailSender(string Path, string AttachedFilePath)
+		public PsMailSender(string folder, string attachedFileName)
 		{
-			// The folder and file name are joined with a backslash, so Path should not end with
+			// The folder and file name are joined with a backslash, so the folder should not end with
 			// one.
-			attachPath= Path+"\\"+AttachedFilePath;
+			attachPath= folder+"\\"+attachedFileName;
 		}
 
 		public void Send(string smtpServer, string destAddress,string sourceAddress)
