@@ -137,19 +137,19 @@ namespace Syvitor.StandartGrid
 			if (IsScrollBarVisible(this))
 				colWidth -= SystemInformation.VerticalScrollBarWidth;
 
-			double [] curOrder=new double[nCols];
+			double [] widthShares=new double[nCols];
 			//calc full semantic width of columns
-			int curOrderSum=0;
+			int widthSum=0;
 			for (int i=0;i<nCols;i++)
 			{
-				curOrderSum+=columns[i].Width;
+				widthSum+=columns[i].Width;
 			}
 			// calc %
 			for (int i=0;i<nCols;i++)
 			{
 				// Each column keeps its share of the current total. If all widths are zero, the
 				// sum is zero, the ratios are NaN, and Convert.ToInt32 throws.
-				curOrder[i]=Convert.ToDouble(columns[i].Width)/Convert.ToDouble(curOrderSum);
+				widthShares[i]=Convert.ToDouble(columns[i].Width)/Convert.ToDouble(widthSum);
 			}
 			// size columns
 			for (int i=0;i<nCols;i++)
@@ -157,7 +157,7 @@ namespace Syvitor.StandartGrid
 				// Each width is rounded on its own, so the total can differ from colWidth by a few
 				// pixels. For example, widths 50, 50 and 100 at colWidth 300 become 75, 75 and
 				// 150.
-				columns[i].Width=Convert.ToInt32(Math.Round(curOrder[i]*colWidth));
+				columns[i].Width=Convert.ToInt32(Math.Round(widthShares[i]*colWidth));
 			}
 		}
 
