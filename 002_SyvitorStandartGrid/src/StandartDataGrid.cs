@@ -109,14 +109,14 @@ namespace Syvitor.StandartGrid
 			int lastCol = nCols - 1;
 			// Needs at least one column, since an empty collection makes index lastCol equal -1.
 			columns[lastCol].Width = 0;
-			int aw = colWidth / nCols;
+			int equalWidth = colWidth / nCols;
 			for (int col = 0; col < lastCol; col++)
 			{
-				columns[col].Width = aw;
+				columns[col].Width = equalWidth;
 			}
 			// The last column takes the remainder, so the widths add up to colWidth exactly. For
 			// example, 403 pixels over 4 columns gives 100, 100, 100 and 103.
-			columns[lastCol].Width = colWidth - (nCols-1) * aw;
+			columns[lastCol].Width = colWidth - (nCols-1) * equalWidth;
 		}
 
 		/// <summary>
