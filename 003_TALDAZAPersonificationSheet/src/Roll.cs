@@ -130,12 +130,12 @@ namespace TALDAZA.PersonificationSheet
 						//текущая дата
 						this.generalRepresentation.DocDate = DateTime.Now.ToString("d");
 
-						string countStr;
+						string overall;
 						try
 						{
-								countStr = Overall();
-								this.generalRepresentation.Overall = countStr;
-								this.generalRepresentation.OverallWord = WordRepresentation.RepresentSum(countStr);
+								overall = Overall();
+								this.generalRepresentation.Overall = overall;
+								this.generalRepresentation.OverallWord = WordRepresentation.RepresentSum(overall);
 						}   
 
 						catch
@@ -156,8 +156,8 @@ namespace TALDAZA.PersonificationSheet
 						if ( fileName == "" )
 								fileName = null;
 
-						string zm = reader.ReadElementString( "ModificationDate" );
-						string isf = reader.ReadElementString("IsFinished");
+						string modificationDate = reader.ReadElementString( "ModificationDate" );
+						reader.ReadElementString("IsFinished");
 						contractType = reader.ReadElementString( "ContractType" );
 						if(reader.Name=="ContractNumber")
 							contractNumber=reader.ReadElementString( "ContractNumber" );
@@ -170,8 +170,8 @@ namespace TALDAZA.PersonificationSheet
 						// lastModification at its default.
 						di.ShortDatePattern = "d-M-yyyy";
 
-						if ( zm != "" )
-								lastModification = DateTime.Parse( zm , di );
+						if ( modificationDate != "" )
+								lastModification = DateTime.Parse( modificationDate , di );
 				}
 
 				public virtual Representative representative
