@@ -17,16 +17,16 @@ namespace TALDAZA.PersonificationSheet
 			}
 		}
 
-		private string overallDigit;
+		private string overallWord;
 		public string OverallWord
 		{
 			get
 			{
-				return overallDigit;
+				return overallWord;
 			}
 			set
 			{
-				this.overallDigit = value;
+				this.overallWord = value;
 			}
 		}
 

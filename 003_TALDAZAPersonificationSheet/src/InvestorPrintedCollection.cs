@@ -13,9 +13,9 @@ namespace TALDAZA.PersonificationSheet
 						{
 								while(reader.Name == "Investor")
 								{
-										InvestorPrinted oRoll = new InvestorPrinted();
-										oRoll.ReadXml(reader);
-										Add( oRoll );
+										InvestorPrinted investor = new InvestorPrinted();
+										investor.ReadXml(reader);
+										Add( investor );
 								}
 						}
 			}
