@@ -19,8 +19,7 @@ namespace TALDAZA.PersonificationSheet
 			catch
 			{
 			}
-			string s = Speller.SpellingDecimal(res,SpellerLang.Ukrainian,SpellerSex.Female);
-			return s;
+			return Speller.SpellingDecimal(res,SpellerLang.Ukrainian,SpellerSex.Female);
 		}
 
 
@@ -30,7 +29,7 @@ namespace TALDAZA.PersonificationSheet
 		/// </summary>
 		public static string RepresentSum(string val)//для денех
 		{
-			string s1="0",s2="0",s3;
+			string s1="0",s2="0";
 			try
 			{
 				System.Convert.ToDecimal(val);
@@ -64,8 +63,7 @@ namespace TALDAZA.PersonificationSheet
 			catch
 			{	}
 
-			s3="("+Speller.SpellingDecimal(d1,SpellerLang.Ukrainian,SpellerSex.Male)+") грн."+"  ,"+d2+" коп.";
-			return s3;
+			return "("+Speller.SpellingDecimal(d1,SpellerLang.Ukrainian,SpellerSex.Male)+") грн."+"  ,"+d2+" коп.";
 		}
 	}
 }
