@@ -29,7 +29,7 @@ namespace TALDAZA.PersonificationSheet
 		/// </summary>
 		public static string RepresentSum(string val)//для денех
 		{
-			string s1="0",s2="0";
+			string hryvniaText="0",kopeckText="0";
 			try
 			{
 				System.Convert.ToDecimal(val);
@@ -42,28 +42,28 @@ namespace TALDAZA.PersonificationSheet
 				val.LastIndexOf(",")!= -1)
 			{
 				i = val.IndexOfAny(new char[]{'.',','});
-				s1 = val.Substring(0,i);
-				s2 = val.Substring(i+1,val.Length-i-1).PadRight(2,'0');
+				hryvniaText = val.Substring(0,i);
+				kopeckText = val.Substring(i+1,val.Length-i-1).PadRight(2,'0');
 			}
 			else
-				s1 = val;
-			decimal d1 = new decimal();
-			decimal d2 = new decimal();
+				hryvniaText = val;
+			decimal hryvnias = new decimal();
+			decimal kopecks = new decimal();
 			// If either part fails to convert, the parts that could not be converted stay 0.
 			try
 			{
-				d1 = System.Convert.ToDecimal(s1);
+				hryvnias = System.Convert.ToDecimal(hryvniaText);
 			}
 			catch
 			{	}
 			try
 			{
-				d2 = System.Convert.ToDecimal(s2);
+				kopecks = System.Convert.ToDecimal(kopeckText);
 			}
 			catch
 			{	}
 
-			return "("+Speller.SpellingDecimal(d1,SpellerLang.Ukrainian,SpellerSex.Male)+") грн."+"  ,"+d2+" коп.";
+			return "("+Speller.SpellingDecimal(hryvnias,SpellerLang.Ukrainian,SpellerSex.Male)+") грн."+"  ,"+kopecks+" коп.";
 		}
 	}
 }
