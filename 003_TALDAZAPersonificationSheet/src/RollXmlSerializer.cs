@@ -158,8 +158,7 @@ namespace TALDAZA.PersonificationSheet
 			// Only a backslash is treated as a separator. With no backslash, LastIndexOf gives -1
 			// and the whole string is kept.
 			int number = str.LastIndexOf("\\");
-			string shortfilename = str.Substring(number + 1);
-			return shortfilename;
+			return str.Substring(number + 1);
 		}
 		/// <summary>
 		/// Writes the XML to a string with no XML-declaration encoding and without the Parse
