@@ -157,8 +157,8 @@ namespace TALDAZA.PersonificationSheet
 		{
 			// Only a backslash is treated as a separator. With no backslash, LastIndexOf gives -1
 			// and the whole string is kept.
-			int number = str.LastIndexOf("\\");
-			return str.Substring(number + 1);
+			int separator = str.LastIndexOf("\\");
+			return str.Substring(separator + 1);
 		}
 		/// <summary>
 		/// Writes the XML to a string with no XML-declaration encoding and without the Parse
