@@ -7,8 +7,8 @@ using Scrooge.Data;
 namespace TALDAZA.PersonificationSheet
 {
 	/// <summary>
-	/// The fields hide Roll's private ones, but Roll's constructor runs first and reads through the
-	/// virtual properties while these fields are still null.
+	/// The fields hide Roll's private ones. They are set before Roll's constructor runs, so the sheet
+	/// it reads through the virtual properties lands in the printed investors and representative.
 	/// </summary>
 	public class PrintedRoll : Roll 
 	{
