@@ -119,7 +119,7 @@ namespace TALDAZA.PersonificationSheet
 						}
 
 						
-						return Convert.ToString(sum + TotalSum);//отдаем сумму вместе с суммой представителя
+						return Convert.ToString(sum + RepresentativeSum);//отдаем сумму вместе с суммой представителя
 				}
 				/// <summary>
 				/// Fills DocDate, Overall and OverallWord. If spelling the total fails, both
@@ -267,7 +267,7 @@ namespace TALDAZA.PersonificationSheet
 				}
 
 				//сумма представителя
-				public decimal TotalSum
+				public decimal RepresentativeSum
 				{
 						get{
 									decimal sum = 0;
