@@ -24,11 +24,11 @@ namespace Investor
   {
    InitializeComponent();
    myDoc = doc;
-   MdiParent = (Form)parent;
+   MdiParent = parent;
    mainWin = parent;
    view = new PayRollView();
-   view.RepresentativeName = ((TALDAZA.PersonificationSheet.Investor)doc.RollDoc.representative).Name;
-   view.RepresentativeId = ((TALDAZA.PersonificationSheet.Investor)doc.RollDoc.representative).Id;
+   view.RepresentativeName = doc.RollDoc.representative.Name;
+   view.RepresentativeId = doc.RollDoc.representative.Id;
    view.PaymentContribution = doc.RollDoc.Overall().ToString();
    view.PaymentPeriodStart = doc.RollDoc.representative.PeriodStartDate;
    view.PaymentPeriodFinish = doc.RollDoc.representative.PeriodFinishDate;
@@ -51,9 +51,9 @@ namespace Investor
    // Investors and Recipients are read from different places: the investors collection and the
    // representative's recipient list.
    view.Investors = doc.RollDoc.investors.RecepientCollection();
-   view.Recipients = ((TALDAZA.PersonificationSheet.Investor)doc.RollDoc.representative).recipients;
+   view.Recipients = doc.RollDoc.representative.recipients;
 
-   string title=@"'"+((TALDAZA.PersonificationSheet.Investor)doc.RollDoc.representative).ContractId+@"'";
+   string title=@"'"+doc.RollDoc.representative.ContractId+@"'";
    Text+=title;
    wrapperPanel.Controls.Add(view);
   }
@@ -332,12 +332,12 @@ namespace Investor
   {
    // Sorting by name assigns the result of SortbyName; sorting by number reassigns the stored
    // list, which is taken here to be in number order.
-   view.Recipients  = ((TALDAZA.PersonificationSheet.Investor)myDoc.RollDoc.representative).recipients.SortbyName();
+   view.Recipients  = myDoc.RollDoc.representative.recipients.SortbyName();
   }
 
   private void numberSortButton_Click(object sender, System.EventArgs e)
   {
-   view.Recipients  = ((TALDAZA.PersonificationSheet.Investor)myDoc.RollDoc.representative).recipients;
+   view.Recipients  = myDoc.RollDoc.representative.recipients;
   }
  }
 }
