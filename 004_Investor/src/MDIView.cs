@@ -53,8 +53,7 @@ namespace Investor
    view.Investors = doc.RollDoc.investors.RecepientCollection();
    view.Recipients = doc.RollDoc.representative.recipients;
 
-   string title=@"'"+doc.RollDoc.representative.ContractId+@"'";
-   Text+=title;
+   Text+=@"'"+doc.RollDoc.representative.ContractId+@"'";
    wrapperPanel.Controls.Add(view);
   }
 

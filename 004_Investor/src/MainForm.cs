@@ -577,8 +577,7 @@ namespace Investor
             }
             if (doc==null)
                 return;
-            string xmlPrint = doc.GetPrintVer();
-            PrintForm form = new PrintForm(xmlPrint);
+            PrintForm form = new PrintForm(doc.GetPrintVer());
             form.ShowDialog();
 		}
         private void ContractManager()
@@ -644,8 +643,7 @@ namespace Investor
                         // Cancelling returns before the document is opened.
                         if (AppOptions.IsCryptMode)
                         {
-                            string xml = doc.GetSignFromFile(dlg.FileName);
-                            SignInfo frmSign = new SignInfo(xml);
+                            SignInfo frmSign = new SignInfo(doc.GetSignFromFile(dlg.FileName));
                             if (frmSign.ShowDialog() == DialogResult.Cancel)
                             {
                                 RefreshUI();

@@ -50,8 +50,7 @@ namespace Investor
 			//
 			InitializeComponent();
 
-			string text = Transform(xml);
-			lines = text.Replace("\r\n", "\n").Split('\n');
+			lines = Transform(xml).Replace("\r\n", "\n").Split('\n');
 			printTextBox.Text = string.Join("\r\n", lines);
 			printTextBox.Select(0, 0);
 		}
