@@ -389,13 +389,13 @@ namespace Investor
             // 
             this.menuItemWindowCascade.Index = 0;
             this.menuItemWindowCascade.Text = "Расположить &каскадом";
-            this.menuItemWindowCascade.Click += new System.EventHandler(this.menuItem6_Click);
+            this.menuItemWindowCascade.Click += new System.EventHandler(this.menuItemWindowCascade_Click);
             // 
             // menuItemWindowTile
             // 
             this.menuItemWindowTile.Index = 1;
             this.menuItemWindowTile.Text = "Расположить по &горизонтали";
-            this.menuItemWindowTile.Click += new System.EventHandler(this.menuItem7_Click);
+            this.menuItemWindowTile.Click += new System.EventHandler(this.menuItemWindowTile_Click);
             // 
             // statusBar1
             // 
@@ -910,12 +910,12 @@ namespace Investor
             }
         }
 
-        private void menuItem6_Click(object sender, EventArgs e)
+        private void menuItemWindowCascade_Click(object sender, EventArgs e)
         {
             this.LayoutMdi(MdiLayout.Cascade); 	
         }
 
-        private void menuItem7_Click(object sender, EventArgs e)
+        private void menuItemWindowTile_Click(object sender, EventArgs e)
         {
             this.LayoutMdi(MdiLayout.TileHorizontal);
         }
