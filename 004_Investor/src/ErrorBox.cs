@@ -262,20 +262,20 @@ namespace Investor
 		{
 			// Пройдемся по всем известным стратегиям и
 			// определим, кому соответствует данное исключение
-			foreach ( IExceptionStrategy des in _ExceptionStrategyList )
+			foreach ( IExceptionStrategy strategy in _ExceptionStrategyList )
 			{
-				if ( des.TestException( ex ) )
+				if ( strategy.TestException( ex ) )
 				{
 					// With an inner exception, the caption comes from the strategy and the details
 					// describe the inner exception. Without one, a fixed caption is used and
 					// GetMessage is not called.
 					if ( ex.InnerException != null )
 					{
-						Show ( des.GetMessage( ex ), des.GetDescription( ex.InnerException ) );
+						Show ( strategy.GetMessage( ex ), strategy.GetDescription( ex.InnerException ) );
 					}
 					else
 					{
-						Show ( "Системная ошибка", des.GetDescription( ex ) );
+						Show ( "Системная ошибка", strategy.GetDescription( ex ) );
 					}
 					// Only the first matching strategy is used.
 					return;
@@ -321,10 +321,10 @@ namespace Investor
 		/// <summary>
 		/// Регистрация новой стратегии вывода исключений
 		/// </summary>
-		/// <param name="des"></param>
-		public static void RegistryExceptionStrategy( IExceptionStrategy des )
+		/// <param name="strategy"></param>
+		public static void RegistryExceptionStrategy( IExceptionStrategy strategy )
 		{
-			_ExceptionStrategyList.Add( des );
+			_ExceptionStrategyList.Add( strategy );
 		}
 
 		/// <summary>
