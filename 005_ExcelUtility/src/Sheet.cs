@@ -213,25 +213,25 @@ namespace ExcelUtility
 
             start += 2;
 
-            SortedList sl = new SortedList();
+            SortedList recipients = new SortedList();
 
-            string recipientName = "";
+            string accountId = "";
 
             ArrayList contracts;
 
             for (int r1 = start; r1 <= numRows; r1++)
             {
                 // Column 6 is read as text, so an account typed as a number groups as well.
-                recipientName = items[r1, 6] == null ? null : Convert.ToString(items[r1, 6]);
+                accountId = items[r1, 6] == null ? null : Convert.ToString(items[r1, 6]);
 
-                if (recipientName != null)
+                if (accountId != null)
                 {
                     // Slot 0 holds the sheet row number, slots 1 to 6 hold copied columns.
                     object[] row = new object[7];
 
                     row[0] = r1;
 
-                    int st = 0;
+                    int shift = 0;
                     // выставляем для колонок в строку тип данных и записываем в строку
                     for (int c = 1; c < 7; c++)
                     {
@@ -239,24 +239,24 @@ namespace ExcelUtility
                         // slots 1 to 6 take columns 1, 2, 3, 5, 6, 7.
                         if (c == 4)
                         {
-                            st++;
+                            shift++;
                         }
 
-                        row[c] = items[r1, c + st];
+                        row[c] = items[r1, c + shift];
                     }
 
-                    // Rows are grouped by exact recipient name; SortedList keeps the groups in
-                    // name order.
-                    if (sl.ContainsKey(recipientName))
+                    // Rows are grouped by exact recipient account; SortedList keeps the groups in
+                    // account order.
+                    if (recipients.ContainsKey(accountId))
                     {
-                        ((ArrayList)sl[recipientName]).Add(row);
+                        ((ArrayList)recipients[accountId]).Add(row);
                     }
                     else
                     {
                         contracts = new ArrayList();
                         contracts.Add(row);
 
-                        sl.Add(recipientName,contracts);
+                        recipients.Add(accountId,contracts);
                     }
                 }
             }
@@ -276,7 +276,7 @@ namespace ExcelUtility
 
             ArrayList group;
 
-            foreach (object value in sl.Values)
+            foreach (object value in recipients.Values)
             {
                 group = (ArrayList)value;
 
