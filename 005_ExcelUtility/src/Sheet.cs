@@ -54,14 +54,14 @@ namespace ExcelUtility
 
 			// GetUpperBound(1) equals the column count for the 1-based Value2 array; for the
 			// single-cell case it gives 1, then one value.
-			object[] _row = new object[items.GetUpperBound(1)];
+			object[] row = new object[items.GetUpperBound(1)];
 			for (int i = 1; i <= items.GetUpperBound(1); i++)
 			{
 				// Index is the 1-based row within the used range, not the sheet row number.
-				_row[i - 1] = items[index, i];
+				row[i - 1] = items[index, i];
 			}
 
-			return _row;
+			return row;
 		}
 
         /// <summary>
@@ -123,9 +123,9 @@ namespace ExcelUtility
 
             for (int r1 = 1; r1 <= numRows; r1++)
             {
-                Object tmp = items[r1, 1];
+                Object cell = items[r1, 1];
 
-                if (tmp != null && tmp.ToString() == "__Investors__")
+                if (cell != null && cell.ToString() == "__Investors__")
                 {
                     start = r1;
                     break;
@@ -195,9 +195,9 @@ namespace ExcelUtility
             int numRows = items.GetUpperBound(0);
             for (int r1 = 1; r1 <= numRows; r1++)
             {
-                Object tmp = items[r1, 1];
+                Object cell = items[r1, 1];
 
-                if (tmp != null && tmp.ToString() == "__Investors__")
+                if (cell != null && cell.ToString() == "__Investors__")
                 {
                     start = r1;
                     break;
