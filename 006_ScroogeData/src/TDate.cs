@@ -55,7 +55,7 @@ namespace Scrooge.Data
 		/// <summary>
 		/// Цифровой формат по умолчанию.
 		/// </summary>
-		private static MaskFormatter defaultFormatter = new MaskFormatter("D10");
+		private static MaskFormatter defaultFormatter = new MaskFormatter(DefaultMask);
 
 	  #region Конструкторы
 

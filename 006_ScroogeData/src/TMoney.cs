@@ -61,7 +61,7 @@ namespace Scrooge.Data
 		/// <summary>
 		/// Цифровой формат по умолчанию.
 		/// </summary>
-		private static MaskFormatter defaultFormatter = new MaskFormatter("-N13,2");
+		private static MaskFormatter defaultFormatter = new MaskFormatter(DefaultMask);
 
 		#region Constructor
 

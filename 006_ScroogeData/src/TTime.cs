@@ -55,7 +55,7 @@ namespace Scrooge.Data
 		/// <summary>
 		/// Цифровой формат по умолчанию.
 		/// </summary>
-		private static MaskFormatter defaultFormatter = new MaskFormatter("T");
+		private static MaskFormatter defaultFormatter = new MaskFormatter(DefaultMask);
 
 	  #region Конструкторы
 
@@ -150,7 +150,7 @@ namespace Scrooge.Data
 		/// </summary>
 		protected override MaskFormatter GetFormatter(string format)
 		{
-			if (format == null || "T" == format)
+			if (format == null || DefaultMask == format)
 				return defaultFormatter;
 			else
 				return base.GetFormatter(format);
@@ -158,7 +158,7 @@ namespace Scrooge.Data
 
 		protected override string GetDefaultMask()
 		{
-			return "T";
+			return DefaultMask;
 		}
 
 		#endregion Переопределяемые методы
