@@ -380,7 +380,7 @@ namespace Scrooge.Data
 			// Counts the set bits by shifting right, so any bit, including one above 0x80, is
 			// counted. A lone high bit passes the count but matches no mask, which sets err.
 			for (uint n = (uint)stateFlag; n != 0; n >>= 1)
-				n_err += n & (uint)0x1;
+				n_err += n & 0x1;
 
 			if (n_err != 1) return false;
 

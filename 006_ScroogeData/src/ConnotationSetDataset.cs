@@ -245,10 +245,10 @@ namespace Scrooge.Data
 
 			public new ConnotationList.KindValues Kind
 			{
-				// The column holds an int and the enum is read through uint, so a negative stored
+				// The column holds an int and the enum is unsigned, so a negative stored
 				// value maps to a large unsigned kind and falls to the default case.
-				get { return (ConnotationList.KindValues)(uint)base.Kind; }
-				set { base.Kind = (int)(uint)value; }
+				get { return (ConnotationList.KindValues)base.Kind; }
+				set { base.Kind = (int)value; }
 			}
 
 			public new bool IsValue 
@@ -485,16 +485,16 @@ namespace Scrooge.Data
                     return;
                 nSkipValChg++;
 
-				SynchroRowValue(tbl.FlagColumn.ColumnName, (TFieldBase)intValue);
-				SynchroRowValue(tbl.AmountColumn.ColumnName, (TFieldBase)moneyValue);
-				SynchroRowValue(tbl.FlagColumn.ColumnName, (TFieldBase)dateValue);
-				SynchroRowValue(tbl.FlagColumn.ColumnName, (TFieldBase)timeValue);
-				SynchroRowValue(tbl.CodeColumn.ColumnName, (TFieldBase)accountValue);
-				SynchroRowValue(tbl.InfoColumn.ColumnName, (TFieldBase)nameValue);
-				SynchroRowValue(tbl.InfoColumn.ColumnName, (TFieldBase)infoValue);
-				SynchroRowValue(tbl.CodeColumn.ColumnName, (TFieldBase)codeValue);
-				SynchroRowValue(tbl.CodeColumn.ColumnName, (TFieldBase)tagValue);
-				SynchroRowValue(tbl.AmountColumn.ColumnName, (TFieldBase)percentValue);
+				SynchroRowValue(tbl.FlagColumn.ColumnName, intValue);
+				SynchroRowValue(tbl.AmountColumn.ColumnName, moneyValue);
+				SynchroRowValue(tbl.FlagColumn.ColumnName, dateValue);
+				SynchroRowValue(tbl.FlagColumn.ColumnName, timeValue);
+				SynchroRowValue(tbl.CodeColumn.ColumnName, accountValue);
+				SynchroRowValue(tbl.InfoColumn.ColumnName, nameValue);
+				SynchroRowValue(tbl.InfoColumn.ColumnName, infoValue);
+				SynchroRowValue(tbl.CodeColumn.ColumnName, codeValue);
+				SynchroRowValue(tbl.CodeColumn.ColumnName, tagValue);
+				SynchroRowValue(tbl.AmountColumn.ColumnName, percentValue);
 				SynchroRowValue(tbl.ValueIdColumn.ColumnName, valueId);
 				SynchroRowValue(tbl.OwnerIdColumn.ColumnName, ownerId);
 				SynchroRowValue(tbl.SignNBUColumn.ColumnName, signNBU);

@@ -145,7 +145,7 @@ namespace Scrooge.Data
       char[] eChars = (bankCode.Substring(0, 5) + accountCode.Substring(0, fldIdx)).ToCharArray();
       eChars[9] = '0';
       // Each digit times its weight is reduced mod 10 before summing.
-      for (int fldicx = 0; fldicx < eChars.Length; fldicx++) checkSum = checkSum + (((int)eChars[fldicx] - 48) * pattern[fldicx] % 10);
+      for (int fldicx = 0; fldicx < eChars.Length; fldicx++) checkSum = checkSum + ((eChars[fldicx] - '0') * pattern[fldicx] % 10);
       // The key is (sum + counted length) * 7 mod 10, always a single digit.
       accKey = (((checkSum + fldIdx) * 7 % 10).ToString())[0];
       return AccCodeCheckResult.OK;

@@ -137,7 +137,7 @@ namespace Scrooge.Data
 		protected override object SqlToClient(object value)
 		{
       System.DateTime result = new System.DateTime();
-			return result.AddSeconds((double)Convert.ToInt32(value));
+			return result.AddSeconds(Convert.ToInt32(value));
 		}
 
 		protected override object ToClientType(object value)
