@@ -319,13 +319,13 @@ namespace Scrooge.Data
         //Проверяет правильность контрольной суммы ОКПО
         public static bool CheckStateKey(ref string StateCode)
         {
-            string newmmo = GetStateKey(StateCode);
+            string validCode = GetStateKey(StateCode);
             bool res = false;
 
-            res = (newmmo.Trim() == (StateCode ?? "").Trim());
+            res = (validCode.Trim() == (StateCode ?? "").Trim());
 
             //если не верный код то корректировка. это иногда с бухпро проходит
-            StateCode = newmmo.Trim();
+            StateCode = validCode.Trim();
 
             return res;
         }

@@ -55,13 +55,13 @@ namespace Scrooge.Data
 			cntList = new ConnotationSetDataTable();
 			// Keep the base table first: once it is removed by name, its rows are only reachable
 			// through this reference.
-			ConnotationSetDatasetBase.ConnotationSetDataTable cntList0 = ConnotationSet;
+			ConnotationSetDatasetBase.ConnotationSetDataTable baseTable = ConnotationSet;
 	        Tables.Remove(cntList.TableName);
             Tables.Add(cntList);
             // Rows already loaded into the base table are copied into the new one; on an empty
             // dataset the reference is null and nothing is merged.
-            if (cntList0 != null)
-              Merge(cntList0, false, MissingSchemaAction.Add);
+            if (baseTable != null)
+              Merge(baseTable, false, MissingSchemaAction.Add);
             // InitVars re-binds the typed table references to the table now in the collection.
             InitVars();
 		}

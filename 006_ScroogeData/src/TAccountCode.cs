@@ -67,10 +67,10 @@ namespace Scrooge.Data
     /// </summary>
     public static string WriteAccount(string Moniker)
     {
-      string moniker = "";
+      string suffix = "";
       if(Moniker.LastIndexOf(".")>0)
       {
-        moniker=Moniker.Substring(Moniker.IndexOf("."),Moniker.Length-Moniker.IndexOf("."));
+        suffix=Moniker.Substring(Moniker.IndexOf("."),Moniker.Length-Moniker.IndexOf("."));
         Moniker=Moniker.Substring(0,Moniker.IndexOf("."));
       }
 
@@ -89,7 +89,7 @@ namespace Scrooge.Data
         
         Account = Account.Insert(13, Moniker.Substring(4, 1));
         Account = Account.Insert(14, Moniker.Substring(14, 16));
-        Account=Account.Trim()+moniker.Trim();
+        Account=Account.Trim()+suffix.Trim();
         return Account;
       }
       else
@@ -142,10 +142,10 @@ namespace Scrooge.Data
       int checkSum = 0;
       // Five digits of the bank code are followed by the counted part of the account; the key sits
       // at index 9 and is zeroed so it does not count.
-      char[] eChars = (bankCode.Substring(0, 5) + accountCode.Substring(0, fldIdx)).ToCharArray();
-      eChars[9] = '0';
+      char[] digits = (bankCode.Substring(0, 5) + accountCode.Substring(0, fldIdx)).ToCharArray();
+      digits[9] = '0';
       // Each digit times its weight is reduced mod 10 before summing.
-      for (int fldicx = 0; fldicx < eChars.Length; fldicx++) checkSum = checkSum + ((eChars[fldicx] - '0') * pattern[fldicx] % 10);
+      for (int i = 0; i < digits.Length; i++) checkSum = checkSum + ((digits[i] - '0') * pattern[i] % 10);
       // The key is (sum + counted length) * 7 mod 10, always a single digit.
       accKey = (((checkSum + fldIdx) * 7 % 10).ToString())[0];
       return AccCodeCheckResult.OK;

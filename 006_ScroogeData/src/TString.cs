@@ -132,15 +132,15 @@ namespace Scrooge.Data
 		/// </summary>
 		protected override object ToClientType(object value)
 		{
-			string val1 = (string)Convert.ChangeType(value, typeof(string));
-			string val2 = val1.TrimEnd(' ');
+			string text = (string)Convert.ChangeType(value, typeof(string));
+			string trimmed = text.TrimEnd(' ');
 			
 			// A maxLength of -1 (the default from the parameterless constructors) disables the
 			// length check.
-			if(maxLength > -1 && val2.Length > maxLength)
+			if(maxLength > -1 && trimmed.Length > maxLength)
 				throw new IndexOutOfRangeException("Invalid string length");
 
-			return val2;
+			return trimmed;
 		}
 
 		#endregion Overriden methods

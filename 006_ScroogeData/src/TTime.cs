@@ -77,9 +77,9 @@ namespace Scrooge.Data
 		{
 			// A null stored value is written as null by GetObjectData, so the field stays unset
 			// after deserialization.
-			object obj = info.GetValue("value", typeof(Int32));
-			if (obj != null)
-        SqlValue = (Int32)obj;
+			object stored = info.GetValue("value", typeof(Int32));
+			if (stored != null)
+        SqlValue = (Int32)stored;
 		}
 
 		protected override void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
