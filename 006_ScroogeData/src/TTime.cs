@@ -136,8 +136,7 @@ namespace Scrooge.Data
 		/// </summary>
 		protected override object SqlToClient(object value)
 		{
-      System.DateTime result = new System.DateTime();
-			return result.AddSeconds(Convert.ToInt32(value));
+			return new System.DateTime().AddSeconds(Convert.ToInt32(value));
 		}
 
 		protected override object ToClientType(object value)
