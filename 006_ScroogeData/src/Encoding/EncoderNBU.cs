@@ -7,9 +7,9 @@ namespace Scrooge.Data.Encoding
 	/// </summary>
 	public class EncoderNBU : Encoder
 	{
-		static int[] boxDrowingChars = 
+		static int[] boxDrawingBytes = 
 			new[] {0xC4, 0xB3, 0xDA, 0xBF, 0xC0, 0xD9, 0xC3, 0xB4, 0xC2, 0xC1, 0xC5, 0xCD, 0xBA, 0xD5, 0xD6, 0xC9, 0xB8, 0xB7, 0xBB, 0xD4, 0xD3, 0xC8, 0xBE, 0xBD, 0xBC, 0xC6, 0xC7, 0xCC, 0xB5, 0xB6, 0xB9, 0xD1, 0xD2, 0xCB, 0xCF, 0xD0, 0xCA, 0xD8, 0xD7, 0xCE, 0xDF, 0xDC, 0xDB, 0xDD, 0xDE, 0xB0, 0xB1, 0xB2};
-		static string boxDrowingText = "─│┌┐└┘├┤┬┴┼═║╒╓╔╕╖╗╘╙╚╛╜╝╞╟╠╡╢╣╤╥╦╧╨╩╪╫╬▀▄█▌▐░▒▓";
+		static string boxDrawingText = "─│┌┐└┘├┤┬┴┼═║╒╓╔╕╖╗╘╙╚╛╜╝╞╟╠╡╢╣╤╥╦╧╨╩╪╫╬▀▄█▌▐░▒▓";
 		
 		public override int GetByteCount(char[] chars, int index, int count, bool flush)
 		{
@@ -28,8 +28,8 @@ namespace Scrooge.Data.Encoding
 					bytes[byteIndex+i] = (byte)( c - 0x410 + 0x80);
 				else if ( c >= 0x440 && c <= 0x44F )
 					bytes[byteIndex+i] = (byte)( c - 0x440 + 0xE0);
-                else if ( boxDrowingText.IndexOf(c) >= 0 )
-					bytes[byteIndex+i] = (byte)boxDrowingChars[ boxDrowingText.IndexOf(c) ];
+                else if ( boxDrawingText.IndexOf(c) >= 0 )
+					bytes[byteIndex+i] = (byte)boxDrawingBytes[ boxDrawingText.IndexOf(c) ];
 				else
 					switch (c)
 					{
