@@ -139,15 +139,15 @@ namespace Scrooge.Data {
 		}
 		/// <summary>
 		/// The Present properties return false when Flag has no value, so an unset flag reads as
-		/// nothing present rather than throwing. Keep the masks in step with ModifiedFlag.
+		/// nothing present rather than throwing.
 		/// </summary>
-		public bool AmountIdPresent { get { return flag.IsValue && ((flag.Value & 1) != 0); } }
-		public bool CrncyAmountPresent { get { return flag.IsValue && ((flag.Value & 2) != 0); } }
-		public bool SharePresent { get { return flag.IsValue && ((flag.Value & 4) != 0); } }
-		public bool ProvisionPresent { get { return flag.IsValue && ((flag.Value & 8) != 0); } }
-		public bool RiskPresent { get { return flag.IsValue && ((flag.Value & 16) != 0); } }
-		public bool DateIntoPresent { get { return flag.IsValue && ((flag.Value & 32) != 0); } }
-		public bool CreditLinePresent { get { return flag.IsValue && ((flag.Value & 64) != 0); } }
-		public bool SupportLinksPresent { get { return flag.IsValue && ((flag.Value & 128) != 0); } }
+		public bool AmountIdPresent { get { return flag.IsValue && ((flag.Value & (int)ModifiedFlag.AmountId) != 0); } }
+		public bool CrncyAmountPresent { get { return flag.IsValue && ((flag.Value & (int)ModifiedFlag.CrncyAmount) != 0); } }
+		public bool SharePresent { get { return flag.IsValue && ((flag.Value & (int)ModifiedFlag.Share) != 0); } }
+		public bool ProvisionPresent { get { return flag.IsValue && ((flag.Value & (int)ModifiedFlag.Provision) != 0); } }
+		public bool RiskPresent { get { return flag.IsValue && ((flag.Value & (int)ModifiedFlag.Risk) != 0); } }
+		public bool DateIntoPresent { get { return flag.IsValue && ((flag.Value & (int)ModifiedFlag.DateInto) != 0); } }
+		public bool CreditLinePresent { get { return flag.IsValue && ((flag.Value & (int)ModifiedFlag.CreditLine) != 0); } }
+		public bool SupportLinksPresent { get { return flag.IsValue && ((flag.Value & (int)ModifiedFlag.SupportLinks) != 0); } }
 	} // class TreatyState
 } // namespace Scrooge.Data
