@@ -34,7 +34,7 @@ namespace Scrooge.Data
 		public AmountLink() : 
 			base()
 		{
-			// Unlike most classes in this group, neither constructor calls SetupEvents.
+			// Neither constructor calls SetupEvents.
 			id = new TInt();
 			ownerId = new TInt();
 			kind = new TInt();

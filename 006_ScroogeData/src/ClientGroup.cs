@@ -12,8 +12,7 @@ namespace Scrooge.Data
 	{
 		#region Definition
 		/// <summary>
-		/// Unlike the other tables here, this class has no BindableClass or DatabaseTable
-		/// attribute.
+		/// This class has no BindableClass or DatabaseTable attribute.
 		/// </summary>
 		private TRowId id;
 		private TCode code;

@@ -46,7 +46,7 @@ namespace Scrooge.Data
 		}
 
 		/// <summary>
-		/// Unlike the other records, no event setup runs after deserialization.
+		/// No event setup runs after deserialization.
 		/// </summary>
 		protected Ctrl(SerializationInfo info, StreamingContext context) : base(info, context)
 		{

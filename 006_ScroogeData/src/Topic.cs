@@ -68,8 +68,7 @@ namespace Scrooge.Data {
         protected TFlag topicMasterKind;
 
         /// <summary>
-        /// Unlike the other records, this type defines no SetupEvents. All fields are still created
-        /// here.
+        /// This type defines no SetupEvents. All fields are still created here.
         /// </summary>
         public Topic() {
             this.topicId = new TInt();

@@ -4,7 +4,7 @@ using Lime.Data;
 namespace Scrooge.Data
 {
 	/// <summary>
-	/// Main agreement record. It is the only record here that defines lookup keys.
+	/// Main agreement record.
 	/// </summary>
 	[Serializable]
 	public sealed class Treaty : Entity

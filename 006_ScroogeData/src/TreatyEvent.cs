@@ -4,7 +4,7 @@ using Lime.Data;
 namespace Scrooge.Data
 {
 	/// <summary>
-	/// Planned or actual treaty event. Unlike the other records it is not sealed, and its fields
+	/// Planned or actual treaty event. It is not sealed, and its fields
 	/// are protected, so subclasses can reach them directly. Its constructors call no SetupEvents
 	/// hook.
 	/// </summary>

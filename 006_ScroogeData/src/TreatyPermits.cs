@@ -59,7 +59,7 @@ namespace Scrooge.Data {
 
 		/// <summary>
 		/// Bit set of editable fields; the bit meanings are likely those of
-		/// TreatyState.ModifiedFlag, though the shown code does not tie them together.
+		/// TreatyState.ModifiedFlag, though nothing here ties them together.
 		/// </summary>
 		private TFlag flag;
 		///<summary>
