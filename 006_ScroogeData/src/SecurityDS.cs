@@ -21,12 +21,12 @@ namespace Scrooge.Data {
         private TDateTime createdTime;
         private TCode keyId;
         private TInt fSert;
+        private TCode shara;
+        private TInt bits;
         /// <summary>
         /// The binary sizes are fixed by type: 128 bytes for the modulus and exponent, and 16 bytes
         /// for the hash.
         /// </summary>
-        private TCode shara;
-        private TInt bits;
         private TBinary128 modulus;
         private TBinary128 exponent;
         private TBinary16 hash;

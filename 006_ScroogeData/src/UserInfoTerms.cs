@@ -4,13 +4,13 @@ using Lime.Data;
 
 namespace Scrooge.Data
 {
+	/// <summary>
+	/// Filter terms for user and branch lookups; each field starts empty so that only the
+	/// fields a caller sets take part in the filter.
+	/// </summary>
 	[Serializable]
 	public sealed class UserInfoTerms : TermsBase
 	{
-		/// <summary>
-		/// Filter terms for user and branch lookups; each field starts empty so that only the
-		/// fields a caller sets take part in the filter.
-		/// </summary>
 		private TRowId userId;
 		private TCode userCode;
 		private TName userName;
