@@ -125,18 +125,18 @@ namespace InvestorModel
 			// reads rows 11 to 14.
 			for (int i = 1; i < i_s-10; i++)
 			{
-				Recipient recipients=new Recipient();
-				recipients.Number=Convert.ToString(nn);
-				recipients.Name=representativeData.Rows[10+i].ItemArray.GetValue(0).ToString();
-				recipients.AccountId=representativeData.Rows[10+i].ItemArray.GetValue(1).ToString();
+				Recipient recipient=new Recipient();
+				recipient.Number=Convert.ToString(nn);
+				recipient.Name=representativeData.Rows[10+i].ItemArray.GetValue(0).ToString();
+				recipient.AccountId=representativeData.Rows[10+i].ItemArray.GetValue(1).ToString();
 				string contribution = representativeData.Rows[10+i].ItemArray.GetValue(2).ToString();
 
 				// A row is skipped only when its name, account and amount are all blank or spaces.
 				// nn numbers only the rows that are kept.
-				if((recipients.Name.Replace(" ","")!="")||(recipients.AccountId.Replace(" ","")!="")||(contribution.Replace(" ","")!=""))
+				if((recipient.Name.Replace(" ","")!="")||(recipient.AccountId.Replace(" ","")!="")||(contribution.Replace(" ","")!=""))
 				{
-					recipients.Contribution=ToCurrency(contribution);
-					roll.representative.recipients.Add(recipients);
+					recipient.Contribution=ToCurrency(contribution);
+					roll.representative.recipients.Add(recipient);
 					nn++;
 				}
 			}
@@ -152,15 +152,15 @@ namespace InvestorModel
 				investor.Contribution=i_contr;
 				// Each investor row carries at most one recipient, so the numbering restarts at 1.
 				nn=1;
-				Recipient recipients=new Recipient();
-				recipients.Number=Convert.ToString(nn);
-				recipients.Name=representativeData.Rows[i_s+i+1].ItemArray.GetValue(4).ToString();
-				recipients.AccountId=representativeData.Rows[i_s+i+1].ItemArray.GetValue(5).ToString();
+				Recipient recipient=new Recipient();
+				recipient.Number=Convert.ToString(nn);
+				recipient.Name=representativeData.Rows[i_s+i+1].ItemArray.GetValue(4).ToString();
+				recipient.AccountId=representativeData.Rows[i_s+i+1].ItemArray.GetValue(5).ToString();
 				string contribution =  representativeData.Rows[i_s+i+1].ItemArray.GetValue(6).ToString();
-				if((recipients.Name.Replace(" ","")!="")||(recipients.AccountId.Replace(" ","")!="")||(contribution.Replace(" ","")!=""))
+				if((recipient.Name.Replace(" ","")!="")||(recipient.AccountId.Replace(" ","")!="")||(contribution.Replace(" ","")!=""))
 				{
-					recipients.Contribution= ToCurrency(contribution);
-					investor.recipients.Add(recipients);
+					recipient.Contribution= ToCurrency(contribution);
+					investor.recipients.Add(recipient);
 					nn++;
 					
 				}
@@ -195,15 +195,15 @@ namespace InvestorModel
 				nn=1;
 				for(int i=1;i<dt.Rows.Count-4;i++)
 				{
-					Recipient recipients=new Recipient();
-					recipients.Number= Convert.ToString(nn);
-					recipients.Name=dt.Rows[4+i].ItemArray.GetValue(0).ToString();
-					recipients.AccountId=dt.Rows[4+i].ItemArray.GetValue(1).ToString();
+					Recipient recipient=new Recipient();
+					recipient.Number= Convert.ToString(nn);
+					recipient.Name=dt.Rows[4+i].ItemArray.GetValue(0).ToString();
+					recipient.AccountId=dt.Rows[4+i].ItemArray.GetValue(1).ToString();
 					string contribution = dt.Rows[4+i].ItemArray.GetValue(2).ToString();
-					if((recipients.Name.Replace(" ","")!="")||(recipients.AccountId.Replace(" ","")!="")||(contribution.Replace(" ","")!=""))
+					if((recipient.Name.Replace(" ","")!="")||(recipient.AccountId.Replace(" ","")!="")||(contribution.Replace(" ","")!=""))
 					{
-						recipients.Contribution=ToCurrency(contribution);
-						investor.recipients.Add(recipients);
+						recipient.Contribution=ToCurrency(contribution);
+						investor.recipients.Add(recipient);
 						nn++;
 					}
 				}
