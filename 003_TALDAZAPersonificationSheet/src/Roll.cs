@@ -91,16 +91,6 @@ namespace TALDAZA.PersonificationSheet
 						decimal sum = 0;
 						try
 						{
-								//создаем новую культурную инфу - потенциально опасное место
-								CultureInfo ci = CultureInfo.CurrentCulture;
-								// This format object is never used. Parsing goes through
-								// DataFormatter.
-								NumberFormatInfo ni  = (NumberFormatInfo)ci.NumberFormat.Clone();
-								ni.CurrencyDecimalSeparator = ".";
-								ni.CurrencyGroupSeparator = "";
-								ni.CurrencySymbol = "";
-								ni.NumberDecimalSeparator = ".";
-				
 								foreach (Investor i in investors)
 								{
 										try
@@ -273,14 +263,7 @@ namespace TALDAZA.PersonificationSheet
 									decimal sum = 0;
 
 									try
-									{	//создаем новую культурную инфу - потенциально опасное место
-											CultureInfo ci = CultureInfo.CurrentCulture;
-											NumberFormatInfo ni  = (NumberFormatInfo)ci.NumberFormat.Clone();
-											ni.CurrencyDecimalSeparator = ".";
-											ni.CurrencyGroupSeparator = "";
-											ni.CurrencySymbol = "";
-											ni.NumberDecimalSeparator = ".";
-
+									{
 											foreach (Recipient r in representative.recipients)
 											{
 													try
